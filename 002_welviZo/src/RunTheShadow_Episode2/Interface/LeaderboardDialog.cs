@@ -1,0 +1,239 @@
+using System.Collections.Generic;
+using Microsoft.Xna.Framework;
+using welviZo;
+using welviZo.Graphics;
+using welviZo.Network;
+using welviZo.SceneSystem.Menu;
+using RunTheShadow_Episode2.Game;
+using RunTheShadow_Episode2.welvizo;
+using System.Linq;
+using System.IO;
+using System;
+
+namespace RunTheShadow_Episode2.Interface
+{
+    /// <summary>
+    /// Online score board: sends the player's total score, downloads the board and draws one row
+    /// per line, with "FIND ME" downloading the page that holds the player.
+    /// </summary>
+    public class LeaderboardDialog : Dialog
+    {
+        private bool downloadData;
+        private List<string> lines = new List<string>();
+
+        public LeaderboardDialog(string name) : base(name)
+        {
+        }
+
+        public override void OnBackPressed()
+        {
+            Leave();
+        }
+
+        public override void Initialize()
+        {
+            var spriteBg = new NamedSprite("interface/dialog") {Position = new Vector2(400, 260)};
+            spriteBg.SetCenterOrigin();
+            AddChild(spriteBg);
+
+            var okButton = new Button("mainmenu/squarebutton")
+            {
+                IsEnabled = true,
+                OrigPosition = new Vector2(740f, 420f),
+                BaseScale = new Vector2(0.75f)
+            };
+            okButton.SetCenterOrigin();
+            okButton.Clicked += s => { OnBackPressed(); };
+            var spriteOk = new NamedSprite("interface/play") {LocalScale = new Vector2(0.75f)};
+            okButton.AddChildAndControlByParent(spriteOk);
+
+            AddChild(okButton);
+
+           
+            var findMe = new Button("mainmenu/rectanglebutton", "FIND ME", "font/arvo14")
+            {
+                IsEnabled = true,
+                Position = new Vector2(400f, 445f),
+                BaseScale = new Vector2(0.7f, 0.6f)
+            };
+            findMe.SetCenterOrigin();
+
+            AddChild(findMe);
+
+
+            findMe.Clicked +=
+                sender =>
+                {
+                    FindMe();
+
+                };
+            var changeName = new Button("mainmenu/rectanglebutton", "Change Name", "font/arvo14")
+            {
+                IsEnabled = true,
+                Position = new Vector2(150f, 445f),
+                BaseScale = new Vector2(0.7f, 0.6f)
+            };
+            changeName.SetCenterOrigin();
+
+            AddChild(changeName);
+
+
+
+            base.Initialize();
+
+
+        }
+
+        private void FindMe()
+        {
+            // While this flag is true, Draw shows "Download Data" instead of the rows.
+            downloadData = true;
+            gartaZaSettings.Instance.ScoreManager.DownloadScore(s =>
+            {
+                downloadData = false;
+                // On an empty or null reply the flag is cleared and the previous lines stay as
+                // they were.
+                if (!string.IsNullOrEmpty(s))
+                {
+                    ParseDownloadedData(s);
+                }
+            },0, welviZo.GlobalSettings.GetWindowsLiveAnonymousID());
+        }
+
+        public override void Show()
+        {
+            // The flag is set and the old rows are cleared before the requests go out, so stale
+            // rows never flash while the dialog opens.
+            downloadData = true;
+            lines.Clear();
+            SendPlayerScore(); 
+            gartaZaSettings.Instance.ScoreManager.DownloadScore(s =>
+            {
+                downloadData = false;
+                if (!string.IsNullOrEmpty(s))
+                {
+                   
+                    ParseDownloadedData(s);
+                }
+            });
+
+            base.Show();
+        }
+
+        /// <summary>
+        /// Replaces the rows with the lines of the reply; an empty final line is not added, because
+        /// ReadLine returns null at the end.
+        /// </summary>
+        void ParseDownloadedData(string s)
+        {
+            lines = new List<string>();
+            using (StringReader sr = new StringReader(s))
+
+            {   
+                string line = string.Empty;
+                do
+                {
+                    line = sr.ReadLine();
+                    if (line != null)
+                        lines.Add(line);
+
+                } while (line != null);
+            }
+        }
+        
+        public override void Draw()
+        {
+
+            FadeLayer.Draw();
+            base.Draw();
+            Director.SpriteBatch.DrawCentered(AssetsManager.Textures["interface/ribbon"], new Vector2(400, 70), Color.White);
+            Director.SpriteBatch.DrawCentered(AssetsManager.Textures["interface/headers"],
+                new Rectangle (0,750,550,80), new Vector2(380, 30), Color.White);
+            Director.SpriteBatch.DrawCentered(AssetsManager.Textures["interface/leaderboardoverlay"],  new Vector2(400, 240) + new Vector2(0, 25), Color.White);
+                
+          
+            // Rows are drawn only once a download has finished and returned at least one line.
+            if (!downloadData && lines!=null && lines.Count > 0)
+            {
+               
+
+                for (int i = 0; i < lines.Count; i++)
+                {
+                    // Each row is "rank|name|score" with an optional fourth field holding the
+                    // owner's anonymous ID; for example "3|Ann|1200|id" draws three columns, in
+                    // orange when the ID matches this device.
+                    var splited = lines[i].Split('|');
+                    var clr = Color.White;
+                    // A line with fewer than three fields draws "Download Error" at the centre;
+                    // every such line draws it at the same spot.
+                    if (splited.Length >= 3)
+                    {
+                        if (splited.Length > 3 && splited[3]== welviZo.GlobalSettings.GetWindowsLiveAnonymousID())
+                        {
+                            clr = Color.Orange;
+                        }
+                        Director.SpriteBatch.DrawStringAligment(AssetsManager.Fonts["font/arvo14"], splited[0],
+                            new Vector2(140f, 170 + 22*i), clr, FontAlign.LeftCenter);
+                        Director.SpriteBatch.DrawStringAligment(AssetsManager.Fonts["font/arvo14"], splited[1],
+                            new Vector2(260f, 170 + 22 * i), clr, FontAlign.LeftCenter,null, 260);
+                        Director.SpriteBatch.DrawStringAligment(AssetsManager.Fonts["font/arvo14"], splited[2],
+                            new Vector2(575f, 170 + 22 * i), clr, FontAlign.LeftCenter);
+                    }
+                    else
+                    {
+                         Director.SpriteBatch.DrawStringAligment(AssetsManager.Fonts["font/arvo18"], "Download Error",
+                            new Vector2(400f, 240), Color.Orange, FontAlign.Center);
+                    }
+                }
+
+            }
+            else
+            {
+                Director.SpriteBatch.DrawStringAligment(AssetsManager.Fonts["font/arvo18"], "Download Data",
+                    new Vector2(400f, 240), Color.Orange, FontAlign.Center);
+            }
+         
+        }
+
+
+      
+       
+
+        public override void Update(GameTime gameTime)
+        {
+            // Input and children update only while the dialog is enabled.
+            if (Enabled)
+                base.Update(gameTime);
+        }
+
+        private void KeyboardCallBack(IAsyncResult ar)
+        {
+          
+        }
+
+
+
+
+
+        void SendPlayerScore()
+        {
+            downloadData = true;
+            lines.Clear();
+            var playerPoints = new GameScore
+            {
+                Name = gartaZaSettings.Instance.PlayerName,
+                Guid =Settings.Instance.PlayerId,
+                Date = DateTime.Now,
+                Score = LevelManager.Instance.PlayerData.Sum(s => s.Value.HighScore)
+            };
+            downloadData = true;
+
+            gartaZaSettings.Instance.ScoreManager.SendScore(s =>
+            {
+                
+            }
+            , playerPoints);
+           
+        }
+    }
+}

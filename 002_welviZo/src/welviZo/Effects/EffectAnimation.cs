@@ -1,0 +1,67 @@
+using System;
+using welviZo.Effects;
+using Microsoft.Xna.Framework;
+using welviZo.Graphics;
+using System.Collections.Generic;
+using welviZo.SceneSystem;
+
+namespace welviZo.Effects
+{
+	public class EffectAnimation : EffectStep
+	{
+		private readonly int frames = 25;
+
+		public EffectAnimation(Rectangle[] frames, float delay, bool restoreOriginalFrame, int framesCount) : base(TimeSpan.FromSeconds(delay * framesCount))
+		{
+			AnimationFrames = new List<Rectangle>();
+			if (frames != null)
+			{
+				AnimationFrames.AddRange(frames);
+			}
+			Delay = delay;
+			RestoreOriginalFrame = restoreOriginalFrame;
+			this.frames = framesCount;
+		}
+
+		public List<Rectangle> AnimationFrames { get; set; }
+
+		public float Delay { get; set; }
+
+		public bool RestoreOriginalFrame { get; set; }
+
+		/// <summary>
+		/// The duration is recomputed from the frame count and delay on each start. For example, 10
+		/// frames at 0.1 s last 1 s.
+		/// </summary>
+		public override void InitializeTarget(Node target)
+		{
+			Duration = TimeSpan.FromSeconds(frames * Delay );
+			base.InitializeTarget(target);
+		}
+
+		public override void Update(TimeSpan gameTime)
+		{
+			var node = (Sprite)Owner;
+			if (!IsEnd || !RestoreOriginalFrame)
+			{
+				// Frame index from elapsed time. For example, 0.35 s at a 0.1 s delay gives frame
+				// 3.
+				var frameAnimation = (int)Math.Floor(Elapsed.TotalSeconds / Delay);
+				// Reaching the last index ends the effect and returns without applying a frame.
+				if (frameAnimation >= frames - 1)
+				{
+					frameAnimation = frames - 1;
+					IsEnd = true;
+					return;
+				}
+				// A frame is assigned only when it does not overlap the current bounds.
+				// AnimationFrames needs at least frames-1 entries.
+				if (!AnimationFrames[frameAnimation].Intersects(node.BoundRectangle))
+				{
+					node.BoundRectangle = AnimationFrames[frameAnimation];
+				}
+			}
+			base.Update(gameTime);
+		}
+	}
+}
