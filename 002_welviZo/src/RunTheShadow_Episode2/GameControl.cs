@@ -8,6 +8,7 @@ using welviZo;
 using welviZo.Animation;
 using welviZo.Audio;
 using welviZo.Input;
+using welviZo.Graphics;
 using welviZo.SceneSystem;
 using welviZo.SceneSystem.Menu;
 using RunTheShadow_Episode2.Game;
@@ -84,10 +85,13 @@ namespace RunTheShadow_Episode2
 
         public static void ShowAdd()
         {
+            if (!gartaZaSettings.Instance.AdsFree)
+                Stubs.AdBanner.Show();
         }
 
         public static void HideAdd()
         {
+            Stubs.AdBanner.Hide();
         }
 
         protected override void OnActivated(object sender, EventArgs args)

@@ -11,6 +11,7 @@ using welviZo.SceneSystem;
 using welviZo.SceneSystem.Menu;
 using RunTheShadow_Episode2.Game;
 using RunTheShadow_Episode2.Interface;
+using RunTheShadow_Episode2.Dialogs;
 using Button = welviZo.SceneSystem.Menu.Button;
 using Stopwatch = System.Diagnostics.Stopwatch;
 

@@ -11,6 +11,7 @@ using gartaZa.Engine.Gui;
 using welviZo;
 using welviZo.Audio;
 using welviZo.Effects;
+using Effect = welviZo.Effects.Effect;
 using welviZo.Graphics;
 using welviZo.Utils;
 using RunTheShadow_Episode2.Game;
@@ -303,6 +304,8 @@ namespace RunTheShadow_Episode2
 
         public void LoadIAP()
         {
+            welvizo.Network.IAPHONE.Instance.Initialize();
+            welvizo.Network.IAPHONE.Instance.LoadProductListings(() => { });
         }
     }
 }

@@ -17,6 +17,7 @@ namespace RunTheShadow_Episode2
 		public static void Init(gartaZaSettings settings)
 		{
 			Instance = settings;
+			welviZo.Settings.Instance.WritableComponetns.Add(settings.AchivmentController);
 		}
 
 	    public bool TutoriaShowed = false;

@@ -318,7 +318,7 @@ namespace welviZo
 
                 // While a dialog is shown during a transition only the dialog updates, which
                 // freezes the scene underneath.
-                if (CurrentScene.DialogActive != null && CurrentScene.TransitionState != Transition.NotActive)
+                if (CurrentScene.DialogActive != null && CurrentScene.TransitionState != TransitionState.Idle)
                 {
                     CurrentScene.DialogActive.Update(gameTime);
                 }

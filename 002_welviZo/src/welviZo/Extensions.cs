@@ -85,7 +85,7 @@ namespace welviZo
             spriteBatch.Draw(texture2D, position - new Vector2(source.Width, source.Height)/2f, source, color);
         }
 
-         public static void DrawStringAligment(this SpriteBatch spriteBatch, SpriteFont font, string text, Vector2 position, Color color, FontAlign align, Vector2? scale = null, int width = -1)
+         public static void DrawStringAligment(this SpriteBatch spriteBatch, SpriteFont font, string text, Vector2 position, Color color, FontAlign align = FontAlign.Center, Vector2? scale = null, int width = -1)
         {
             // Size is measured before truncation, so the origin is based on the full text, not the
             // shortened string.

@@ -21,13 +21,14 @@ namespace welviZo
         public string PlayerId = "";
 
         /// <summary>
-        /// Without a platform id source this always caches and returns the fixed text "Emulator".
+        /// The player's id from the settings, the one scores are sent under; without one this caches
+        /// and returns the fixed text "Emulator".
         /// </summary>
         public static string GetWindowsLiveAnonymousID()
         {
             if (string.IsNullOrEmpty(playerGuid))
             {
-                string idValue = string.Empty;
+                string idValue = Settings.Instance.PlayerId;
 
                 if (string.IsNullOrEmpty(idValue))
                 {

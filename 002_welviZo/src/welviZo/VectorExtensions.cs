@@ -20,14 +20,14 @@ namespace welviZo
                               ) + centre;
         }
 
-        public static Vector2 AngleToVector(float angle)
+        public static Vector2 AngleToVector(this float angle)
         {
             return new Vector2((float)Math.Cos(angle), (float)Math.Sin(angle));
         }
         /// <summary>
         /// Get the angle that a vector is facing.
         /// </summary>
-        public static float VectorToAngle(Vector2 vector)
+        public static float VectorToAngle(this Vector2 vector)
         {
             // Result lies in -PI..PI; a zero vector gives 0.
             return (float)Math.Atan2(vector.Y, vector.X);

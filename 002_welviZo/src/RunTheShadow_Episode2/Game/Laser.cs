@@ -4,7 +4,7 @@ using Microsoft.Xna.Framework.Graphics;
 using welviZo;
 using welviZo.Graphics;
 using welviZo.Effects;
-using welvizo;
+using RunTheShadow_Episode2.welvizo;
 
 namespace RunTheShadow_Episode2.Game
 {

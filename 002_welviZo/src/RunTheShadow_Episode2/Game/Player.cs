@@ -172,7 +172,7 @@ namespace RunTheShadow_Episode2.Game
             Body.ResetDynamics();
         }
 
-        public void AddPointsToPath(Vector2 vector, bool clearPath)
+        public void AddPointsToPath(Vector2 vector, bool clearPath = false)
         {
             if (clearPath)
             {

@@ -7,7 +7,7 @@ using welviZo.SceneSystem;
 using welviZo.SceneSystem.Menu;
 using welviZo.Timers;
 using RunTheShadow_Episode2.Game;
-using RunTheShadow_Episode2.StickyMonster.GamePlay;
+using global::StickyMonster.GamePlay;
 
 namespace RunTheShadow_Episode2.Interface
 {

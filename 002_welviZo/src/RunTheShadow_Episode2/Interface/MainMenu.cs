@@ -11,8 +11,8 @@ using welviZo.Timers;
 using RunTheShadow_Episode2.Game;
 using RunTheShadow_Episode2.welvizo;
 using RunTheShadow_Episode2.welvizo.Network;
-using RunTheShadow_Episode2.StickyMonster.GamePlay;
-using RunTheShadow_Episode2.StickyMonster.Interface;
+using global::StickyMonster.GamePlay;
+using global::StickyMonster.Interface;
 using System;
 
 namespace RunTheShadow_Episode2.Interface
@@ -366,7 +366,7 @@ namespace RunTheShadow_Episode2.Interface
 
         public void ShowAd()
         {
-           
+            GameControl.ShowAdd();
         }
 
         public override void OnLeaved(object sender)
@@ -376,7 +376,7 @@ namespace RunTheShadow_Episode2.Interface
         }
         public void HideAd()
         {
-
+            GameControl.HideAdd();
         }
 
      

@@ -28,8 +28,8 @@ namespace RunTheShadow_Episode2.welvizo
         /// </summary>
         public string GameName = string.Empty;
 
-        private readonly string getScoreAdress = "http://scores.example/service/index.php/controller/indexScore?";
-        private readonly string putScoreAdress = "http://scores.example/service/index.php/controller/addScore";
+        private readonly string getScoreAdress = (Environment.GetEnvironmentVariable("RTS_SCORE_SERVER") ?? "http://scores.example") + "/service/index.php/controller/indexScore?";
+        private readonly string putScoreAdress = (Environment.GetEnvironmentVariable("RTS_SCORE_SERVER") ?? "http://scores.example") + "/service/index.php/controller/addScore";
 
         /// <summary>
         /// Initializes a new instance of the <see cref="ScoreManager"/> class.

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Media;
@@ -100,8 +101,29 @@ namespace welviZo.Audio
             _weHaveControl = true;
         }
 
+        /// <summary>
+        /// Starts the current song (the first loaded one unless CurrentSongKey names another),
+        /// looping, when music is enabled and it isn't already playing.
+        /// </summary>
         public void PlaySong()
         {
+            if (!Settings.Instance.MusicIsEnabled || AssetsManager.Songs.Count == 0)
+                return;
+            if (string.IsNullOrEmpty(CurrentSongKey))
+                CurrentSongKey = AssetsManager.Songs.Keys.First();
+            CurrentSong = AssetsManager.Songs[CurrentSongKey];
+            CheckSound();
+            if (MediaPlayer.GameHasControl && MediaPlayer.State != MediaState.Playing)
+            {
+                MediaPlayer.IsRepeating = true;
+                MediaPlayer.Volume = Settings.Instance.MusicVolume * Volume;
+                MediaPlayer.Play(CurrentSong);
+            }
+        }
+
+        public void PlayFX(string key, float volume = 1f)
+        {
+            PlayFX(key, volume, 0f, 0f, false);
         }
 
         public void TryPlaySound(SoundEffectInstance instance)

@@ -10,7 +10,7 @@ namespace welviZo.Effects
 	{
 		protected Effect[] MyEffect;
 
-		public EffectCollection(Effect[] Effect) : base(TimeSpan.FromSeconds(0))
+		public EffectCollection(params Effect[] Effect) : base(TimeSpan.FromSeconds(0))
 		{
 			MyEffect = Effect;
 		}

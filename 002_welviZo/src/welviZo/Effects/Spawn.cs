@@ -10,7 +10,7 @@ namespace welviZo.Effects
 	{
 		protected Effect[] MyEffect;
 
-		public Spawn(Effect[] Effect)
+		public Spawn(params Effect[] Effect)
 		{
 			MyEffect = Effect;
 		}

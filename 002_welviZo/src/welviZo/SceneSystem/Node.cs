@@ -12,6 +12,7 @@ namespace welviZo.SceneSystem
     using welviZo.Graphics;
     using welviZo.Input;
     using welviZo.Effects;
+    using Effect = welviZo.Effects.Effect;
 
     /// <summary>
     /// Tree node that owns an ordered child list and an Actions list. Adding or removing an effect

@@ -37,6 +37,7 @@ namespace RunTheShadow_Episode2.welvizo.Network
         /// </summary>
         public void Initialize()
         {
+            Stubs.Store.Connect();
         }
 
         /// <summary>
@@ -44,6 +45,7 @@ namespace RunTheShadow_Episode2.welvizo.Network
         /// </summary>
         public void LoadProductListings(Action action)
         {
+            action();
         }
 
         /// <summary>
@@ -52,6 +54,7 @@ namespace RunTheShadow_Episode2.welvizo.Network
         /// <param name="result">Result.</param>
         public void PurchaseProduct(string productId, Action<bool> result)
         {
+            Stubs.Store.Purchase(productId, result);
         }
 
         /// <summary>

@@ -43,6 +43,11 @@ namespace welviZo.SceneSystem.Menu
         /// <summary>
         /// Unvisible btn
         /// </summary>
-        Unvisible
+        Unvisible,
+
+        /// <summary>
+        /// Locked: takes no touch and is not drawn
+        /// </summary>
+        Disabled
     }
 }

@@ -1,0 +1,6 @@
+namespace welviZo.Effects
+{
+    public delegate void EffectCallMethodDelegate(object sender);
+
+    public delegate void ActionCallMethodWithDataDelegate(object sender, object[] data);
+}
