@@ -11,8 +11,11 @@ namespace Android.Content
 	[Flags]
 	public enum ActivityFlags { NewTask = 268435456, ClearTop = 67108864 }
 
-	public class Context
+	public class Context : Java.Lang.Object
 	{
+		public Context() { }
+		protected Context(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
 		/// <summary>Folder of the app's private files; RTS_DATA_DIR points it elsewhere.</summary>
 		public static string FilesDir = Environment.GetEnvironmentVariable("RTS_DATA_DIR")
 			?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "RunTheShadow_Episode2");
@@ -69,7 +72,11 @@ namespace Android.Net
 
 namespace Android.OS
 {
-	public class Bundle { }
+	public class Bundle : Java.Lang.Object
+	{
+		public Bundle() { }
+		protected Bundle(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
+	}
 }
 
 namespace Android.App
@@ -83,6 +90,9 @@ namespace Android.App
 
 	public class Activity : Context
 	{
+		public Activity() { }
+		protected Activity(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
 		/// <summary>Every intent this activity was asked to start, in order.</summary>
 		public readonly List<Intent> StartedIntents = new List<Intent>();
 
