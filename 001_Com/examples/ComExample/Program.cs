@@ -9,9 +9,9 @@ using Com.Immersion.Hapticmediasdk;
 using Com.Immersion.Hapticmediasdk.Models;
 using Com.Jirbo.Dalmenex;
 
-static void Step (string what, object result)
+static void Step (string what, object result = null, bool returns = true)
 {
-	Console.WriteLine (what + " -> " + JavaCall.Show (result));
+	Console.WriteLine (returns ? what + " -> " + JavaCall.Show (result) : what);
 	foreach (var call in JNIEnv.Calls)
 		Console.WriteLine ("    " + call);
 	JNIEnv.Calls.Clear ();
@@ -27,7 +27,7 @@ Step ("builder.Build ()", builder.Build ());
 var manager = new MediaTaskManager (new Handler (), Application.Context, null);
 Step ("new MediaTaskManager (handler, context, null)", manager);
 manager.SetHapticsUrl ("http://127.0.0.1/clip.hapt", true);
-Step ("manager.SetHapticsUrl (\"http://127.0.0.1/clip.hapt\", true)", null);
+Step ("manager.SetHapticsUrl (\"http://127.0.0.1/clip.hapt\", true)", returns: false);
 
 Step ("DalmeNexBrowser.Url", DalmeNexBrowser.Url);
 DalmeNexBrowser.Url = "http://127.0.0.1/ad";

@@ -1,0 +1,46 @@
+using Microsoft.Xna.Framework.Input.Touch;
+using RunTheShadow_Episode2;
+using welviZo;
+using Xunit;
+
+namespace Game.Tests.Play
+{
+    /// <summary>
+    /// One game per test run, started as Program starts it (mouse as touch), its settings in a
+    /// fresh folder, stepped frame by frame up to the main menu.
+    /// </summary>
+    public class GameFixture : IDisposable
+    {
+        public readonly GameControl Game;
+
+        public GameFixture()
+        {
+            Android.Content.Context.FilesDir = Directory.CreateTempSubdirectory("rts").FullName;
+            TouchPanel.EnableMouseTouchPoint = true;
+            TouchPanel.EnableMouseGestures = true;
+            Game = new GameControl();
+            RunUntil(() => Director.CurrentScene?.Name == "MainMenu" && Director.CurrentScene.Enabled, 1200);
+        }
+
+        /// <summary>Steps frames until the condition holds; false if it never did.</summary>
+        public bool RunUntil(Func<bool> condition, int maxFrames = 600)
+        {
+            for (var i = 0; i < maxFrames; i++)
+            {
+                if (condition())
+                    return true;
+                Game.RunOneFrame();
+            }
+            return condition();
+        }
+
+        public void Frames(int count) => RunUntil(() => false, count);
+
+        public void Dispose() => Game.Dispose();
+    }
+
+    [CollectionDefinition("Game")]
+    public class GameCollection : ICollectionFixture<GameFixture>
+    {
+    }
+}
