@@ -54,7 +54,7 @@ namespace welviZo.Effects
 
 					if ((effect.IsEnd == true) && (i < MyEffect.Length - 1))
 					{
-						;
+						MyEffect[i + 1].InitializeTarget(Owner);
 					}
 
 					break;
