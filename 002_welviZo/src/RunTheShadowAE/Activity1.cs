@@ -1,11 +1,13 @@
 using Android.App;
 using Android.OS;
+using Microsoft.Xna.Framework.Input.Touch;
 using RunTheShadow_Episode2;
 
 namespace RunTheShadowAE
 {
     /// <summary>
-    /// The activity the Android host starts: it runs the game.
+    /// The activity the Android host starts: it runs the game. On a desktop the mouse is the
+    /// touch screen; MonoGame takes that setting only once the game's window exists.
     /// </summary>
     public class Activity1 : Activity
     {
@@ -17,6 +19,8 @@ namespace RunTheShadowAE
             Current = this;
             using (var game = new GameControl())
             {
+                TouchPanel.EnableMouseTouchPoint = true;
+                TouchPanel.EnableMouseGestures = true;
                 game.Run();
             }
         }

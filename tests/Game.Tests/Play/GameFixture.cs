@@ -6,7 +6,7 @@ using Xunit;
 namespace Game.Tests.Play
 {
     /// <summary>
-    /// One game per test run, started as Program starts it (mouse as touch), its settings in a
+    /// One game per test run, started as Activity1 starts it (mouse as touch), its settings in a
     /// fresh folder, stepped frame by frame up to the main menu.
     /// </summary>
     public class GameFixture : IDisposable
@@ -16,9 +16,9 @@ namespace Game.Tests.Play
         public GameFixture()
         {
             Android.Content.Context.FilesDir = Directory.CreateTempSubdirectory("rts").FullName;
+            Game = new GameControl();
             TouchPanel.EnableMouseTouchPoint = true;
             TouchPanel.EnableMouseGestures = true;
-            Game = new GameControl();
             RunUntil(() => Director.CurrentScene?.Name == "MainMenu" && Director.CurrentScene.Enabled, 1200);
         }
 

@@ -1,10 +1,14 @@
 // Level and save files hold these by name or number: new values go last.
 namespace RunTheShadow_Episode2.Game
 {
+    /// <summary>
+    /// Nothing sets Standing: a guard starts in it, and one that goes back to its post or patrol
+    /// (Idle) watches as it does, so the two are one state.
+    /// </summary>
     public enum EnemyState
     {
-        Idle,
         Standing,
+        Idle = Standing,
         SeekPlayer,
         AttackPlayer,
         BackToLastWaypoint

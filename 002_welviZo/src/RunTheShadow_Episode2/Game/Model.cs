@@ -563,6 +563,7 @@ namespace RunTheShadow_Episode2.Game
         public override void Draw()
         {
             base.Draw();
+            ParticleManager.Draw();
             if (currentMoveObstacle != null)
             {
                 Director.SpriteBatch.DrawCentered(currentMoveObstacle.Name, currentMoveObstaclePosition, currentMoveObstacleColor, 0.0f, null, 1F, currentMoveObstacle.SpriteEffects);
