@@ -7,7 +7,8 @@ namespace RunTheShadowAE
 {
     /// <summary>
     /// The activity the Android host starts: it runs the game. On a desktop the mouse is the
-    /// touch screen; MonoGame takes that setting only once the game's window exists.
+    /// touch screen (the stand-in TouchScreen feeds it in); MonoGame takes these settings only
+    /// once the game's window exists.
     /// </summary>
     public class Activity1 : Activity
     {
@@ -21,6 +22,7 @@ namespace RunTheShadowAE
             {
                 TouchPanel.EnableMouseTouchPoint = true;
                 TouchPanel.EnableMouseGestures = true;
+                welviZo.Director.Components.Add(new Stubs.TouchScreen(game));
                 game.Run();
             }
         }
