@@ -90,6 +90,12 @@ namespace FarseerPhysics.Common
             return winding != 0 ? 1 : -1;
         }
 
+        public void Translate(Vector2 value)
+        {
+            for (int i = 0; i < Count; i++)
+                this[i] += value;
+        }
+
         public void Scale(Vector2 value)
         {
             Scale(ref value);

@@ -28,18 +28,22 @@ namespace Stubs
 		}
 	}
 
-	/// <summary>Stand-in for the ad banner: it keeps whether a banner is shown.</summary>
+	/// <summary>Stand-in for the ad banner: it keeps whether a banner is shown and prints each change.</summary>
 	public static class AdBanner
 	{
 		public static bool Shown { get; private set; }
 
 		public static void Show()
 		{
+			if (!Shown)
+				Console.WriteLine("AdBanner: shown");
 			Shown = true;
 		}
 
 		public static void Hide()
 		{
+			if (Shown)
+				Console.WriteLine("AdBanner: hidden");
 			Shown = false;
 		}
 	}

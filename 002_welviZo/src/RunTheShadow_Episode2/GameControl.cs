@@ -31,7 +31,7 @@ namespace RunTheShadow_Episode2
         protected override void Initialize()
         {
             Content.RootDirectory = "Content";           
-            TouchPanel.EnabledGestures = GestureType.Tap;
+            TouchPanel.EnabledGestures = GestureType.Tap | GestureType.DoubleTap;
             Button.SOUND_NAME = "sound/click";          
             Director.VirtualWidth = 800;
             Director.VirtualHeight = 480;

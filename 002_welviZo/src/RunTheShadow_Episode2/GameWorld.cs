@@ -19,7 +19,7 @@ namespace RunTheShadow_Episode2
 {
     /// <summary>
     /// The in-game scene: owns the HUD texts, the power-up button and the pause, win, game-over,
-    /// power-up and tutorial dialogs, and turns GameState into which dialog is shown.
+    /// power-up, tutorial and help dialogs, and turns GameState into which dialog is shown.
     /// </summary>
     public class GameWorld : Menu
 	{
@@ -28,6 +28,7 @@ namespace RunTheShadow_Episode2
         public readonly Vector2 POWER_UP_COUNT = new Vector2(650, 32);
         public DebugViewXNA DebugFarseerView;
         private GameOverDialog gameOverDialog;
+        private HelpDialog helpDialog;
         private PauseDialog pauseDialog;
         public Button Power;
         public SpriteText powerUpCount;
@@ -119,6 +120,8 @@ namespace RunTheShadow_Episode2
             AddChild(powerUpDialog);
             tutorialDialog = new TutorialDialog("tutorialDialog");
             AddChild(tutorialDialog);
+            helpDialog = new HelpDialog("helpDialog");
+            AddChild(helpDialog);
             base.Initialize();
         }
 
@@ -143,15 +146,20 @@ namespace RunTheShadow_Episode2
             AudioManager.Instance.PlaySong();
             Director.AccentColor = new Color(35, 35, 35);
             base.Show();
+            // Director.Update runs only the open dialog while the scene fades in, so a level shown
+            // with a dialog (tutorial, a resumed level's pause) skips the fade it would stay under.
+            if (DialogActive != null || State == GameState.Pause)
+                TransitionState = TransitionState.Idle;
         }
 
         /// <summary>
-        /// From Menu a fresh level is loaded and play starts; a level restored on restart arrives
-        /// as Resume and is opened paused, so the player is not dropped straight into action.
+        /// From Menu or Initialize (what the menus and dialogs set) a fresh level is loaded and play
+        /// starts; a level restored on restart arrives as Resume and is opened paused, so the player is
+        /// not dropped straight into action.
         /// </summary>
         public void StartGame()
         {
-            if (State == GameState.Menu)
+            if (State == GameState.Menu || State == GameState.Initialize)
             {
                 ModelUI.Instance.LoadLevel();
                 GameControl.ShowAdd();
@@ -167,6 +175,11 @@ namespace RunTheShadow_Episode2
 			if (CanShowTutorial && State == GameState.Play)
 			{
 				tutorialDialog.Show();
+			}
+			// The first level's note, when its tutorial is not shown.
+			else if (helpDialog.CanShow() && State == GameState.Play)
+			{
+				helpDialog.Show();
 			}
             // Power-ups are locked below level 7; from level 7 on a missing current power-up
             // defaults to AudioTrap so the button always has something to use.
@@ -189,7 +202,8 @@ namespace RunTheShadow_Episode2
 
         public override void Update(GameTime gameTime)
         {
-            if (State == GameState.Play)
+            // The level holds while a dialog is open in Play (the tutorial).
+            if (State == GameState.Play && DialogActive == null)
             {
                 ModelUI.Instance.Update(gameTime);
                 // On level 7 the icon pulses: the sine term plus 0.35 ranges from -0.65 to 1.35,

@@ -210,7 +210,8 @@ namespace RunTheShadow_Episode2
         public void SaveGame()
         {
             // Only a level that is playing, paused or won is marked for resume; level state is
-            // written into GameData in any GameWorld state.
+            // written into GameData in any GameWorld state. An earlier save's mark is dropped.
+            gartaZaSettings.Instance.RunOnGamePage = false;
             if (Director.CurrentScene.Name == "GameWorld")
             {
                 var game = (GameWorld)Director.CurrentScene;

@@ -50,7 +50,9 @@ namespace welviZo
         /// </summary>
         protected override void Update(GameTime gameTime)
         {
-           
+            // MainMenu's back press asks to leave the game.
+            if (Director.ExitGame)
+                Exit();
             Director.Update(gameTime);
         }
 

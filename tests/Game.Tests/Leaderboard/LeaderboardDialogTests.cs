@@ -1,37 +1,83 @@
 using System.Reflection;
-using System.Runtime.CompilerServices;
+using Game.Tests.Play;
+using Microsoft.Xna.Framework;
+using RunTheShadow_Episode2;
+using RunTheShadow_Episode2.Game;
 using RunTheShadow_Episode2.Interface;
 using welviZo;
+using welviZo.Input;
+using welviZo.SceneSystem;
 using Xunit;
 
 namespace Game.Tests.Leaderboard
 {
+    // The main menu's Leaderboards dialog in the running game, its ScoreManager pointed at the stand-in.
+    [Collection("Game")]
     public class LeaderboardDialogTests
     {
-        // The rows the dialog keeps from the server's reply (ParseDownloadedData is what its download callbacks call).
-        private static List<string> Parse(string reply)
+        private readonly GameFixture f;
+        public LeaderboardDialogTests(GameFixture fixture) => f = fixture;
+
+        private static T Field<T>(object o, string name) =>
+            (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+
+        // A touch on the layer at (x, y), then frames until the click has done what is awaited.
+        private void Tap(ClickableLayer layer, float x, float y, Func<bool> done)
         {
-            var dialog = (LeaderboardDialog)RuntimeHelpers.GetUninitializedObject(typeof(LeaderboardDialog));
-            var flags = BindingFlags.Instance | BindingFlags.NonPublic;
-            typeof(LeaderboardDialog).GetMethod("ParseDownloadedData", flags).Invoke(dialog, new object[] { reply });
-            return (List<string>)typeof(LeaderboardDialog).GetField("lines", flags).GetValue(dialog);
+            var t = new Touch();
+            t.Initialize(new Vector2(x, y), 7);
+            layer.StartTouch(t);
+            layer.EndTouch(t);
+            Assert.True(f.RunUntil(done, 1200));
+        }
+
+        // Opens the dialog and waits for its download; the rows it then holds.
+        private List<string> Open(LeaderboardDialog dialog)
+        {
+            Tap((ClickableLayer)Director.CurrentScene, 460, 442, () => dialog.Visible);
+            Assert.True(f.RunUntil(() => !Field<bool>(dialog, "downloadData"), 1200));
+            return Field<List<string>>(dialog, "lines");
         }
 
         [Fact]
-        public void FindMeReplyGivesRankNameScoreRowsWithThePlayersOwnRow()
+        public void ShowsTheTopListSendsThePlayersScoreFindsThePlayerAndNoRowsWithoutServer()
         {
             var port = Scores.FreePort();
-            using var server = new ScoreServer.Server(port);
+            var server = new ScoreServer.Server(port);
             var m = Scores.Manager(port);
+            var saved = gartaZaSettings.Instance.ScoreManager;
+            var level = LevelManager.Instance.PlayerData[1];
+            var dialog = Director.CurrentScene.GetChildByName<LeaderboardDialog>("LeaderBoard");
             var me = GlobalSettings.GetWindowsLiveAnonymousID();
-            Assert.True(Scores.Send(m, "other", "Ann", 500));
-            Assert.True(Scores.Send(m, me, "gartaZa Player", 300));
+            try
+            {
+                for (int i = 1; i <= 11; i++)
+                    Assert.True(Scores.Send(m, "o" + i, "Other " + i, i * 100));
+                gartaZaSettings.Instance.ScoreManager = m;
+                level.HighScore = 150;
 
-            var rows = Parse(Scores.Download(m, 0, me)).Select(l => l.Split('|')).ToList();
-            Assert.Equal(2, rows.Count);
-            Assert.Equal(new[] { "1", "Ann", "500" }, rows[0].Take(3));
-            // The dialog draws fields 0-2 and colours the row whose field 3 is the player's id.
-            Assert.Equal(new[] { "2", "gartaZa Player", "300", me }, rows[1]);
+                var top = Open(dialog);
+                Assert.Equal(10, top.Count);
+                Assert.Equal("1|Other 11|1100|o11", top[0]);
+                Assert.Equal("10|Other 2|200|o2", top[9]);
+
+                // The dialog sent the sum of the level high scores under the player's id, the one rows are coloured by.
+                Assert.True(SpinWait.SpinUntil(() => Scores.Download(m, 0, me)?.Contains(me) == true, 10000));
+                Tap(dialog, 400, 445, () => Field<List<string>>(dialog, "lines").Count == 2);
+                Assert.Equal(new[] { $"11|{gartaZaSettings.Instance.PlayerName}|150|{me}", "12|Other 1|100|o1" },
+                    Field<List<string>>(dialog, "lines"));
+
+                Tap(dialog, 740, 420, () => !dialog.Visible);
+                server.Dispose();
+                Assert.Empty(Open(dialog));
+                Tap(dialog, 740, 420, () => !dialog.Visible);
+            }
+            finally
+            {
+                server.Dispose();
+                gartaZaSettings.Instance.ScoreManager = saved;
+                level.HighScore = 0;
+            }
         }
     }
 }

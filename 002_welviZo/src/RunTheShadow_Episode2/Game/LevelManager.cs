@@ -31,8 +31,8 @@ namespace RunTheShadow_Episode2.Game
 
 		/// <summary>
 		/// Finds the first chapter that has a locked level; if another level in that chapter is
-		/// unlocked that chapter counts as available, otherwise the previous one. Returns 0 when
-		/// every level is unlocked.
+		/// unlocked that chapter counts as available, otherwise the previous one. Returns the last
+		/// chapter when every level is unlocked.
 		/// </summary>
 		public int AvailbleChapter
 		{
@@ -47,16 +47,20 @@ namespace RunTheShadow_Episode2.Game
 							else
 								return i - 1;
 				}
-				return 0;
+				return GameVariables.Chapters.Count() - 1;
 			}
 		}
 
 		/// <summary>
-		/// Creates progress for levels 1 to 100 with only level 1 unlocked, and saves it at once,
-		/// overwriting any earlier save.
+		/// Reads the saved progress; without one, creates progress for levels 1 to 100 with only
+		/// level 1 unlocked and saves it at once.
 		/// </summary>
 		public void Initialize()
 		{
+			// Progress saved by an earlier start comes back.
+			PlayerData = FileSystem.JsonDeserializer<Dictionary<int, PlayerData>>(FileSystem.ReadLocalData(FileSystem.PlayerPath + "player_data.json"));
+			if (PlayerData != null)
+				return;
 			PlayerData = new Dictionary<int, PlayerData>();
 			for (int i = 1; i < 101; i++)
 				PlayerData.Add(i, new RunTheShadow_Episode2.Game.PlayerData
@@ -113,7 +117,7 @@ namespace RunTheShadow_Episode2.Game
 
 		public int MoveToNextLevel(int levelID)
 		{
-			if (CheckSwapChapter(levelID) && gartaZaSettings.Instance.CurrentChapter < GameVariables.Chapters.Count() - 1)
+			if (CheckSwapChapter(levelID) && gartaZaSettings.Instance.CurrentChapter < GameVariables.Chapters.Count())
 				gartaZaSettings.Instance.CurrentChapter++;
 
 			// The last level of the last chapter returns itself, so there is never a level after

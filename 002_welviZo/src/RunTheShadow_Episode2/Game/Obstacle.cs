@@ -7,6 +7,7 @@ using Microsoft.Xna.Framework.Graphics;
 using Newtonsoft.Json;
 using RunTheShadowAE.Utils;
 using System;
+using System.Collections.Generic;
 using RunTheShadow_Episode2.Game.Light;
 
 namespace RunTheShadow_Episode2.Game
@@ -152,7 +153,15 @@ namespace RunTheShadow_Episode2.Game
             }
             var obs = new Obstacle(texture);
             if (body == null)
-                obs.Body = ModelUI.Instance.LoadPhysicBody(physicFile, data.Position, Vector2.One, 0, obs, staticType);
+            {
+                // The mask is traced from its top-left pixel: its pieces are moved by half the mask
+                // so the body is centred on the sprite, as the rectangle bodies are.
+                Texture2D mask = welviZo.Director.ContentManager.Load<Texture2D>(physicFile);
+                List<Vertices> pieces = ModelUI.Instance.Process(mask);
+                pieces.ForEach(s => { s.Translate(new Vector2(mask.Width, mask.Height) / -2f); s.Scale(Model.SCALE_VECTOR); });
+                obs.Body = ModelUI.Instance.LoadPhysicBody(pieces, data.Position, 0, obs);
+                obs.Body.IsStatic = staticType;
+            }
             else
             {
                 obs.Body = body;

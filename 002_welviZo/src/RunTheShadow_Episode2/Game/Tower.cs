@@ -82,7 +82,7 @@ namespace RunTheShadow_Episode2.Game
                     Body body = f.Body;
                     if (body.UserData != null)
                     {
-                        canAtack = body.UserData is Player;
+                        canAtack = Equals(body.UserData, "Player");
                         if (body.UserData == "Player" || body.UserData is Obstacle || body == ModelUI.Instance.LevelBody)
                         {
                             hitPosition = p;

@@ -160,6 +160,10 @@ namespace RunTheShadow_Episode2.Interface
             this.chapterOne.Text.Offset = this.chapterTwo.Text.Offset =
             this.chapterThree.Text.Offset = this.chapterFour.Text.Offset =
             this.chapterFive.Text.Offset = new Vector2(0, 10);
+            var buyGame = new BuyGameDialog("BuyGame");
+            var buyButton = new Button("powerup/buygame") { Position = new Vector2(400, 390) };
+            buyButton.Clicked += sender => { buyGame.Show(); };
+            AddChilds(buyButton, buyGame);
             base.Initialize();
         }
 
@@ -175,8 +179,8 @@ namespace RunTheShadow_Episode2.Interface
         {
             CheckChapters();
 
-            // When the store is enabled, the buy-game button is hidden if this menu has one.
-            if (!IAPHONE.Instance.StoreEnabled)
+            // When the store is disabled, the buy-game button is hidden if this menu has one.
+            if (IAPHONE.Instance.StoreEnabled)
             {
                 var levels = gartaZaSettings.Instance.CheckReview;
             }

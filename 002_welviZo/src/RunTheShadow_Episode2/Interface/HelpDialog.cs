@@ -45,6 +45,11 @@ namespace RunTheShadow_Episode2.Interface
             }
         }
 
+        public override void OnBackPressed()
+        {
+            Leave();
+        }
+
         public bool CanShow()
         {
             // The note applies only to level 1; every other level returns false.

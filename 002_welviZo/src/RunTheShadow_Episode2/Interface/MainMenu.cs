@@ -267,8 +267,6 @@ namespace RunTheShadow_Episode2.Interface
 
             AudioManager.Instance.PlaySong();
 
-            ReviewHelper.Instance.Check();
-
             Director.AccentColor = new Color(35, 35, 35);
 
             Refresh();
@@ -404,7 +402,9 @@ namespace RunTheShadow_Episode2.Interface
         public override void Update(GameTime gameTime)
         {
             base.Update(gameTime);
-          
+            // The review prompt waits for the fade-in: a dialog shown during it freezes the menu under its black fade.
+            if (TransitionState == TransitionState.Idle)
+                ReviewHelper.Instance.Check();
         }
     }
 }

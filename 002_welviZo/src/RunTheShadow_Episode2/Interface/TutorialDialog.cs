@@ -223,6 +223,14 @@ namespace RunTheShadow_Episode2.Interface
             base.Update(gameTime);
         }
 
+        public override void Leave()
+        {
+            // The sample path was drawn on the level's hero; it is dropped so the hero waits for
+            // the player's own path.
+            ModelUI.Instance.Player.ResetPath();
+            base.Leave();
+        }
+
         public override void OnBackPressed()
         {
             // From level 19 on, leaving with Back also sets the tutorial-shown flag; lower levels

@@ -529,6 +529,8 @@ namespace RunTheShadow_Episode2.Interface
 			}
 
 			Settings.SaveComponentsData ();
+			// The statistics and achievements just earned are written with the progress.
+			Settings.SaveSettings ();
 			
 			currentAchievements = gartaZaSettings.Instance.AchivmentController.Achievements.Where (s => s.Value.IsAchived && !oldAchivments.Contains (s)).Select (s => s.Value).ToList ();
 		}
@@ -555,14 +557,14 @@ namespace RunTheShadow_Episode2.Interface
 						// SAVE SOUL POINT
 				gartaZaSettings.Instance.CollectedPoints += totalSoulPoints;
 			}
-					// Save Stars
-			if (TotalPoint > oneBonus) {
+					// Save Stars (of the best score, so a weaker replay keeps them)
+			if (data.HighScore > oneBonus) {
 				data.Stars = 1;
 			}
-			if (TotalPoint > twoBonus) {
+			if (data.HighScore > twoBonus) {
 				data.Stars = 2;
 			}
-			if (TotalPoint > threeBonus) {
+			if (data.HighScore > threeBonus) {
 				data.Stars = 3;
 			}
 	

@@ -148,6 +148,10 @@ namespace RunTheShadow_Episode2.Game.Light
 					throw new ArgumentOutOfRangeException("size");
 			}
 			Size = size;
+			// Range and the cones follow the new size at once, not only from the next RenderLight,
+			// so a guard does not see with the default 256 before the level is first drawn.
+			Range = 256 * Scale.X;
+			RefreshPolygon();
 			return Scale;
 		}
 

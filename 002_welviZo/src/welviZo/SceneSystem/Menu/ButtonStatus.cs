@@ -46,8 +46,8 @@ namespace welviZo.SceneSystem.Menu
         Unvisible,
 
         /// <summary>
-        /// Locked: takes no touch and is not drawn
+        /// Locked: drawn with its off texture, takes no touch
         /// </summary>
-        Disabled
+        Disabled = NonClickableNormal
     }
 }
