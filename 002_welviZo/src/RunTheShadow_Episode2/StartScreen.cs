@@ -192,9 +192,7 @@ namespace RunTheShadow_Episode2
         /// </summary>
         public static string AddTexture(string name)
         {
-            if (!AssetsManager.Textures.ContainsKey(name))
-                AssetsManager.Textures.Add(name, Director.ContentManager.Load<Texture2D>(name));
-            return name;
+            return AssetsManager.AddTexture(name);
         }
 
         public override void Leave()

@@ -1,3 +1,5 @@
+using System.Reflection;
+using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input.Touch;
 using RunTheShadow_Episode2;
 using welviZo;
@@ -35,6 +37,16 @@ namespace Game.Tests.Play
         }
 
         public void Frames(int count) => RunUntil(() => false, count);
+
+        /// <summary>One finger fed to the window's touch panel, as the TouchScreen stand-in feeds it.</summary>
+        public void Touch(TouchLocationState state, Vector2 at)
+        {
+            const BindingFlags any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+            var panel = typeof(GameWindow).GetField("TouchPanelState", any).GetValue(Game.Window);
+            panel.GetType().GetMethod("AddEvent", any, null,
+                new[] { typeof(int), typeof(TouchLocationState), typeof(Vector2), typeof(bool) }, null)
+                .Invoke(panel, new object[] { 1, state, at, true });
+        }
 
         public void Dispose() => Game.Dispose();
     }

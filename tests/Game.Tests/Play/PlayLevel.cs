@@ -18,14 +18,12 @@ namespace Game.Tests.Play
         private const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
         private readonly GameFixture f;
         private readonly bool tutorial = gartaZaSettings.Instance.TutoriaShowed;
-        private readonly object panel;
         private Vector2 finger;
         public readonly ModelUI Model = ModelUI.Instance;
 
         public PlayLevel(GameFixture fixture, int level)
         {
             f = fixture;
-            panel = typeof(GameWindow).GetField("TouchPanelState", Hidden).GetValue(f.Game.Window);
             gartaZaSettings.Instance.CurrentChapter = (level - 1) / 10 + 1;
             gartaZaSettings.Instance.CurrentLevel = level;
             gartaZaSettings.Instance.TutoriaShowed = true;
@@ -46,8 +44,7 @@ namespace Game.Tests.Play
 
         private void Finger(TouchLocationState state, Vector2 at, int frames = 1)
         {
-            panel.GetType().GetMethod("AddEvent", Hidden, null, new[] { typeof(int), typeof(TouchLocationState), typeof(Vector2) }, null)
-                .Invoke(panel, new object[] { 1, state, finger = at });
+            f.Touch(state, finger = at);
             f.Frames(frames);
         }
 

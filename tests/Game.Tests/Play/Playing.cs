@@ -21,19 +21,11 @@ namespace Game.Tests.Play
 
         public const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
 
-        private static void Touch(GameFixture f, TouchLocationState state, float x, float y)
-        {
-            var panel = typeof(GameWindow).GetField("TouchPanelState", Any).GetValue(f.Game.Window);
-            panel.GetType().GetMethod("AddEvent", Any, null,
-                new[] { typeof(int), typeof(TouchLocationState), typeof(Vector2), typeof(bool) }, null)
-                .Invoke(panel, new object[] { 1, state, new Vector2(x, y), true });
-        }
-
         public static void Tap(this GameFixture f, float x, float y)
         {
-            Touch(f, TouchLocationState.Pressed, x, y);
+            f.Touch(TouchLocationState.Pressed, new Vector2(x, y));
             f.Frames(2);
-            Touch(f, TouchLocationState.Released, x, y);
+            f.Touch(TouchLocationState.Released, new Vector2(x, y));
             f.Frames(40);
         }
 
