@@ -110,6 +110,16 @@ namespace RunTheShadow_Episode2
 
         }
 
+        /// <summary>
+        /// Android pauses an activity before it finishes; a desktop window closes without losing
+        /// focus, so the same save runs when the game exits.
+        /// </summary>
+        protected override void OnExiting(object sender, ExitingEventArgs args)
+        {
+            base.OnExiting(sender, args);
+            StartScreen.SaveGame();
+        }
+
        
     }
 }

@@ -39,6 +39,52 @@ namespace Game.Tests.Leaderboard
             return Field<List<string>>(dialog, "lines");
         }
 
+        // The console the keyboard stand-in reads; Asked once the dialog's input read from it.
+        private sealed class ConsoleInput : StringReader
+        {
+            public bool Asked;
+            public ConsoleInput(string typed) : base(typed) { }
+            public override string ReadLine() { Asked = true; return base.ReadLine(); }
+        }
+
+        [Fact]
+        public void ChangeNameSendsTheTypedNameSavesItAndReloadsTheBoardAndACancelChangesNothing()
+        {
+            var port = Scores.FreePort();
+            using var server = new ScoreServer.Server(port);
+            var m = Scores.Manager(port);
+            var (saved, name, input) = (gartaZaSettings.Instance.ScoreManager, gartaZaSettings.Instance.PlayerName, Console.In);
+            var dialog = Director.CurrentScene.GetChildByName<LeaderboardDialog>("LeaderBoard");
+            var file = System.IO.Path.Combine(Android.Content.Context.FilesDir, "settings.dat");
+            var me = GlobalSettings.GetWindowsLiveAnonymousID();
+            try
+            {
+                gartaZaSettings.Instance.ScoreManager = m;
+                Open(dialog);
+                Console.SetIn(new ConsoleInput("Night Walker\n"));
+                Tap(dialog, 150, 445, () => Field<List<string>>(dialog, "lines").Any(l => l.StartsWith("1|Night Walker|")));
+                Assert.Equal("Night Walker", gartaZaSettings.Instance.PlayerName);
+                Assert.Contains("\"PlayerName\": \"Night Walker\"", File.ReadAllText(file));
+                Assert.StartsWith("1|Night Walker|", Scores.Download(m, 0, me));
+
+                var cancelled = new ConsoleInput("");
+                Console.SetIn(cancelled);
+                var before = File.ReadAllText(file);
+                Tap(dialog, 150, 445, () => cancelled.Asked);
+                f.Frames(30);
+                Assert.Equal(("Night Walker", before), (gartaZaSettings.Instance.PlayerName, File.ReadAllText(file)));
+                Tap(dialog, 740, 420, () => !dialog.Visible);
+            }
+            finally
+            {
+                if (dialog.Visible)
+                    dialog.Leave();
+                Console.SetIn(input);
+                gartaZaSettings.Instance.ScoreManager = saved;
+                gartaZaSettings.Instance.PlayerName = name;
+            }
+        }
+
         [Fact]
         public void ShowsTheTopListSendsThePlayersScoreFindsThePlayerAndNoRowsWithoutServer()
         {

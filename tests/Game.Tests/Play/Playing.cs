@@ -35,6 +35,10 @@ namespace Game.Tests.Play
             f.Frames(40);
         }
 
+        // What the host does when the window loses focus.
+        public static void LoseFocus(this GameFixture f) => typeof(Microsoft.Xna.Framework.Game).GetMethod("OnDeactivated", Any)
+            .Invoke(f.Game, new object[] { f.Game, EventArgs.Empty });
+
         public static void Until(this GameFixture f, Func<bool> condition) => Assert.True(f.RunUntil(condition));
 
         public static void Shows<T>(this GameFixture f) where T : Menu =>

@@ -84,9 +84,7 @@ namespace Game.Tests.Play
             Box().Position += new Vector2(0, -64);
             f.Frames(10);
             var saved = State();
-            void LoseFocus() => typeof(Microsoft.Xna.Framework.Game).GetMethod("OnDeactivated", Any)
-                .Invoke(f.Game, new object[] { f.Game, EventArgs.Empty });
-            LoseFocus();
+            f.LoseFocus();
 
             Restart();
             Assert.True(G.RunOnGamePage);
@@ -99,9 +97,28 @@ namespace Game.Tests.Play
             f.Tap(400, 400); // resume
             f.Until(() => World.State == GameState.Play && State()[9] > saved[9]);
 
-            LoseFocus();
+            f.LoseFocus();
             f.ToMainMenu();
-            LoseFocus(); // away from a level the earlier mark is dropped
+            f.LoseFocus(); // away from a level the earlier mark is dropped
+            Restart();
+            Assert.False(G.RunOnGamePage);
+        }
+
+        [Fact]
+        public void ALevelLeftForTheMenuIsNotResumedOnceTheGameExits()
+        {
+            f.PlayLevel(2);
+            f.LoseFocus(); // the level is marked for resume
+            f.ToMainMenu();
+            try
+            {
+                Director.OnBackPressed(); // back on the main menu exits the game
+                f.Frames(1);
+            }
+            finally
+            {
+                Director.ExitGame = false;
+            }
             Restart();
             Assert.False(G.RunOnGamePage);
         }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.GamerServices;
 using welviZo;
 using welviZo.Graphics;
 using welviZo.Network;
@@ -74,6 +75,8 @@ namespace RunTheShadow_Episode2.Interface
                 BaseScale = new Vector2(0.7f, 0.6f)
             };
             changeName.SetCenterOrigin();
+            changeName.Clicked += sender => Guide.BeginShowKeyboardInput(PlayerIndex.One, "Change Name",
+                "Your name on the leaderboard", gartaZaSettings.Instance.PlayerName, KeyboardCallBack, null);
 
             AddChild(changeName);
 
@@ -208,7 +211,13 @@ namespace RunTheShadow_Episode2.Interface
 
         private void KeyboardCallBack(IAsyncResult ar)
         {
-          
+            // A cancelled input (null) leaves the name as it was.
+            var name = Guide.EndShowKeyboardInput(ar);
+            if (name == null)
+                return;
+            gartaZaSettings.Instance.PlayerName = name;
+            Settings.SaveSettings();
+            Show();
         }
 
 
