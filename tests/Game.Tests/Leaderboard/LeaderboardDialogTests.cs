@@ -7,6 +7,7 @@ using RunTheShadow_Episode2.Interface;
 using welviZo;
 using welviZo.Input;
 using welviZo.SceneSystem;
+using welviZo.Utils;
 using Xunit;
 
 namespace Game.Tests.Leaderboard
@@ -55,7 +56,7 @@ namespace Game.Tests.Leaderboard
             var m = Scores.Manager(port);
             var (saved, name, input) = (gartaZaSettings.Instance.ScoreManager, gartaZaSettings.Instance.PlayerName, Console.In);
             var dialog = Director.CurrentScene.GetChildByName<LeaderboardDialog>("LeaderBoard");
-            var file = System.IO.Path.Combine(Android.Content.Context.FilesDir, "settings.dat");
+            string Saved() => FileSystem.ReadLocalData(GlobalSettings.LOCAL_SETTINGS_NAME);
             var me = GlobalSettings.GetWindowsLiveAnonymousID();
             try
             {
@@ -64,15 +65,15 @@ namespace Game.Tests.Leaderboard
                 Console.SetIn(new ConsoleInput("Night Walker\n"));
                 Tap(dialog, 150, 445, () => Field<List<string>>(dialog, "lines").Any(l => l.StartsWith("1|Night Walker|")));
                 Assert.Equal("Night Walker", gartaZaSettings.Instance.PlayerName);
-                Assert.Contains("\"PlayerName\": \"Night Walker\"", File.ReadAllText(file));
+                Assert.Contains("\"PlayerName\": \"Night Walker\"", Saved());
                 Assert.StartsWith("1|Night Walker|", Scores.Download(m, 0, me));
 
                 var cancelled = new ConsoleInput("");
                 Console.SetIn(cancelled);
-                var before = File.ReadAllText(file);
+                var before = Saved();
                 Tap(dialog, 150, 445, () => cancelled.Asked);
                 f.Frames(30);
-                Assert.Equal(("Night Walker", before), (gartaZaSettings.Instance.PlayerName, File.ReadAllText(file)));
+                Assert.Equal(("Night Walker", before), (gartaZaSettings.Instance.PlayerName, Saved()));
                 Tap(dialog, 740, 420, () => !dialog.Visible);
             }
             finally
