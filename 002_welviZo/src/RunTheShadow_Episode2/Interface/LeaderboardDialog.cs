@@ -217,7 +217,14 @@ namespace RunTheShadow_Episode2.Interface
                 return;
             gartaZaSettings.Instance.PlayerName = name;
             Settings.SaveSettings();
-            Show();
+            // Show sends the score and downloads the board at once; the new name is sent first, so
+            // the reload always finds it.
+            gartaZaSettings.Instance.ScoreManager.SendScore(sent => Show(), new GameScore
+            {
+                Name = name,
+                Guid = Settings.Instance.PlayerId,
+                Score = LevelManager.Instance.PlayerData.Sum(s => s.Value.HighScore)
+            });
         }
 
 
