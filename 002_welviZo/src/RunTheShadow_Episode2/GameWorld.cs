@@ -322,7 +322,7 @@ namespace RunTheShadow_Episode2
                 PowerUpIcon.Name = name;
                 powerUpText.Text = gartaZaSettings.Instance.PowerUpManager.CurrentPowerUp.Count.ToString();
             }
-			if (gartaZaSettings.Instance.PowerUpManager.CurrentPowerUp != null)
+			if (gartaZaSettings.Instance.PowerUpManager.CurrentPowerUp != null && gartaZaSettings.Instance.CurrentLevel >= 7)
 			{
 				PowerUpIcon.Visible = powerUpText.Visible = true;
 			}

@@ -169,7 +169,7 @@ namespace welviZo
             SpriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend);
             else
             SpriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, null,
-                Clip ? ClippingRaster : normalRaster, null, CurrentScene.Transform);
+                Clip ? ClippingRaster : normalRaster, null, CurrentScene?.Transform);
 
             // CurrentScene may be null here; the "is" test is false for null, so the background
             // still draws.
@@ -200,10 +200,10 @@ namespace welviZo
             SpriteBatch.End();
 
             // Components are drawn after the batch ends, so each must begin its own batch; a
-            // component that is not drawable gives null and throws.
+            // component that is not drawable is skipped.
             for (int i = 0; i < Components.Count; i++)
             {
-                (Components[i] as DrawableGameComponent).Draw(GameTime);
+                (Components[i] as DrawableGameComponent)?.Draw(GameTime);
             }
         }
 

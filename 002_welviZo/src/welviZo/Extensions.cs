@@ -87,8 +87,8 @@ namespace welviZo
 
          public static void DrawStringAligment(this SpriteBatch spriteBatch, SpriteFont font, string text, Vector2 position, Color color, FontAlign align = FontAlign.Center, Vector2? scale = null, int width = -1)
         {
-            // Size is measured before truncation, so the origin is based on the full text, not the
-            // shortened string.
+            // Size is measured again after truncation, so the origin is based on the shortened
+            // string.
             Vector2 fontSize = font.MeasureString(text);
 
             Vector2 origin = Vector2.Zero;
@@ -110,7 +110,7 @@ namespace welviZo
                         fontS = font.MeasureString(text);
                     }
                     while (text.Length > 4 && fontS.X > width);
-
+                    fontSize = fontS;
                 }
             }
 
@@ -129,9 +129,7 @@ namespace welviZo
                         origin = new Vector2((0), fontSize.Y / 2);
                     if (align == FontAlign.Right)
                         origin = new Vector2((fontSize.X), 0);
-                // Draws through the director's batch and ignores the batch parameter, so it needs
-                // the director's batch to be open.
-                Director.SpriteBatch.DrawString(font, text, position, color, 0.0f, origin, sc, SpriteEffects.None, 0.0f);
+                spriteBatch.DrawString(font, text, position, color, 0.0f, origin, sc, SpriteEffects.None, 0.0f);
         }
     }
 }

@@ -113,7 +113,6 @@ namespace welviZo
 				// first and RemoveAt shifts nothing.
 				result = _pool[_pool.Count -1];
 				_pool.RemoveAt(_pool.Count -1);
-				InstanceCount--;
                 return result;
 				
 			}

@@ -56,6 +56,27 @@ namespace Game.Tests.Engine
             Assert.Equal(new Vector2(0, 10), layer.Position);
         }
 
+        [Fact]
+        public void CameraShakeEndsWhereItStarted()
+        {
+            var camera = new welviZo.Base.Camera(new Viewport(0, 0, 800, 480)) { Position = new Vector2(50, 20) };
+            camera.ShackeCamera(0.1f);
+            camera.Update(new GameTime(TimeSpan.Zero, TimeSpan.FromSeconds(0.2)));
+            Assert.Equal(new Vector2(50, 20), camera.Position);
+        }
+
+        [Fact]
+        public void GlobalColorTintsTheNodeAndItsGraphicChildren()
+        {
+            var node = new welviZo.Graphics.GraphicNode("n");
+            node.GlobalColor = Color.Red;
+            Assert.Equal(Color.Red, node.Color);
+            var child = new welviZo.Graphics.GraphicNode("c");
+            node.AddChild(child);
+            node.GlobalColor = Color.Blue;
+            Assert.Equal((Color.Blue, Color.Blue), (node.Color, child.Color));
+        }
+
         private class Scene : Menu
         {
             public int Back;

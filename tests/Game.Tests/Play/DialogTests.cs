@@ -27,10 +27,11 @@ namespace Game.Tests.Play
             var dialog = Dialog<WinDialog>();
             Assert.Equal((scores[1] + 1, 2, scores[1] + 1, true), (dialog.TotalPoint, level.Stars, level.HighScore, LevelManager.Instance.PlayerData[6].Enabled));
             Assert.Equal((games + 1, points + (scores[1] + 1) / 100), (settings.StatisticManager.Games, settings.CollectedPoints));
+            var souls = settings.StatisticManager.SoulPoints;
             f.Tap(640, 420); // retry
             f.Until(() => World.State == GameState.Play && !dialog.Visible && ModelUI.Instance.CurrentScore == 1000);
             f.Win(scores[0] + 1);
-            Assert.Equal((scores[0] + 1, 2, scores[1] + 1), (dialog.TotalPoint, level.Stars, level.HighScore));
+            Assert.Equal((scores[0] + 1, 2, scores[1] + 1, souls), (dialog.TotalPoint, level.Stars, level.HighScore, settings.StatisticManager.SoulPoints));
             f.Tap(740, 420); // next
             f.Until(() => settings.CurrentLevel == 6 && World.State == GameState.Play && !dialog.Visible);
             f.ToMainMenu();

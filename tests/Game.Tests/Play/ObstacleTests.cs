@@ -1,5 +1,6 @@
 using FarseerPhysics;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
 using RunTheShadow_Episode2.Game;
 using RunTheShadow_Episode2.Game.Managers;
 using Xunit;
@@ -28,6 +29,14 @@ namespace Game.Tests.Play
             l.Move(20, l.Player.Position);
             l.Lift();
             Assert.Equal(new Vector2(288, 288), block.Position);
+        }
+
+        [Fact]
+        public void ASwitcherTurnedToTheBottomLeftIsFlippedAsTheRoundBlockIs()
+        {
+            using var l = new PlayLevel(f, 19);
+            Obstacle switcher = l.Child<ObstacleManager>().Obstacles.Single(o => o.Name == "game/obstacles/switcher");
+            Assert.Equal(SpriteEffects.FlipHorizontally, switcher.SpriteEffects);
         }
 
         [Fact]

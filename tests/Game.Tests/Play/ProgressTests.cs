@@ -3,6 +3,7 @@ using ProjectAttack.Abstracts;
 using RunTheShadow_Episode2;
 using RunTheShadow_Episode2.Dialogs;
 using RunTheShadow_Episode2.Game;
+using RunTheShadow_Episode2.Game.AStar;
 using RunTheShadow_Episode2.Interface;
 using welviZo;
 using welviZo.Graphics;
@@ -37,7 +38,7 @@ namespace Game.Tests.Play
             f.Shows<ChapterMenu>();
             f.Tap(400, 220); // chapter two
             f.Shows<LevelMenu>();
-            Assert.Equal((ButtonStatus.Normal, ButtonStatus.NonClickableGray), (LevelButton(1).State, LevelButton(2).State));
+            Assert.Equal((ButtonStatus.Normal, ButtonStatus.NonClickableGray, Color.White), (LevelButton(1).State, LevelButton(2).State, LevelButton(1).Text.Color));
             f.Back();
             f.Shows<ChapterMenu>();
             f.Tap(160, 220); // chapter one
@@ -92,6 +93,8 @@ namespace Game.Tests.Play
             f.Game.StartScreen.GameIsInitalized = false;
             f.Until(() => Dialog<PauseDialog>().Visible && World.State == GameState.Pause && World.TransitionState == TransitionState.Idle);
             Assert.All(saved.Zip(State()), v => Assert.Equal(v.First, v.Second, 0.01));
+            var grid = ((AStarManager)typeof(Model).GetField("AStarManager", Any).GetValue(model)).PathGrid;
+            Assert.Equal((true, false), (grid[25, 16].IsWall, grid[25, 24].IsWall)); // the box's cells moved with it
             Assert.False(G.RunOnGamePage);
             f.Frames(60);
             f.Tap(400, 400); // resume

@@ -1,5 +1,7 @@
 using Microsoft.Xna.Framework;
+using ProjectAttack.Abstracts;
 using RunTheShadow_Episode2;
+using RunTheShadow_Episode2.Game;
 using RunTheShadow_Episode2.Game.Light;
 using RunTheShadow_Episode2.Game.Managers;
 using welviZo.SceneSystem.Menu;
@@ -34,6 +36,23 @@ namespace Game.Tests.Play
             Assert.False(l.Guard.CanAttackRaycast());
             l.Player.Position = new Vector2(600, 380);
             Assert.True(l.Guard.CanAttackRaycast());
+        }
+
+        [Fact]
+        public void AStaticGuardSeeingThePlayerSendsTheStandingGuardsAndNoTypelessEnemyIsKept()
+        {
+            using var l = new PlayLevel(f, 14);
+            var manager = l.Child<EnemyManager>();
+            (manager.FreezeEnemy, l.Player.Unvisible) = (false, false);
+            BaseEnemy post = manager.Enemies.Single(e => e.EnemyData.PathData.Count == 1), patrol = manager.Enemies.Single(e => e != post);
+            post.GetType().GetField("State").SetValue(post, EnemyState.SeekPlayer); // already alerted
+            l.Player.Position = post.Position - new Vector2(0, 50);
+            f.Frames(2);
+            Assert.False(patrol.Path.Looped);
+
+            Assert.Null(manager.CreateEnemy(new EnemyData { EnemyType = EnemyType.None }));
+            manager.FreezeAllEnemy();
+            manager.FreezeEnemy = false;
         }
 
         [Fact]

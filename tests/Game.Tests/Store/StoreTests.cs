@@ -176,9 +176,9 @@ namespace Game.Tests.Store
             (Settings.Instance.GameLunched, S.CheckReview) = (launched, false);
         }
 
-        private static ReviewState Ask(int launch, bool reviewed, int level)
+        private static ReviewState Ask(int launch, bool reviewed, int level, bool followed = false, bool tweeted = false)
         {
-            (Settings.Instance.GameLunched, S.CheckReview, S.CurrentLevel) = (launch, reviewed, level);
+            (Settings.Instance.GameLunched, S.CheckReview, S.CurrentLevel, S.CheckFacebook, S.CheckTwitter) = (launch, reviewed, level, followed, tweeted);
             var helper = new ReviewHelper();
             return helper.CanShowDialog() ? helper.State : ReviewState.None;
         }
@@ -191,7 +191,9 @@ namespace Game.Tests.Store
             Assert.Equal(ReviewState.None, Ask(6, false, 1));
             Assert.Equal(ReviewState.None, Ask(10, true, 15));
             Assert.Equal(ReviewState.Facebook, Ask(10, true, 16));
-            (Settings.Instance.GameLunched, S.CheckReview, S.CurrentLevel) = (launched, false, level);
+            Assert.Equal(ReviewState.Twitter, Ask(10, true, 26, true));
+            Assert.Equal(ReviewState.None, Ask(10, true, 26, true, true));
+            (Settings.Instance.GameLunched, S.CheckReview, S.CurrentLevel, S.CheckFacebook, S.CheckTwitter) = (launched, false, level, false, false);
         }
     }
 }

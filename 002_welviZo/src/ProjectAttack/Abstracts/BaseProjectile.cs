@@ -106,7 +106,6 @@ namespace ProjectAttack.Abstracts
                 if (LightSource != null && LightSource.Visible)
                     LightSource.RangeRadius += (float) gameTime.ElapsedGameTime.TotalSeconds*96;
             }
-            base.Update(gameTime);
         }
 
         public virtual void Realese()

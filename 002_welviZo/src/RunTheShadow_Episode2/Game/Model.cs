@@ -934,11 +934,11 @@ namespace RunTheShadow_Episode2.Game
             Polygon polygon = new Polygon();
             foreach (var item in vert)
             {
-                // Count - 2 skips the last edge and the closing edge of each outline, so those
-                // segments are not added to the polygon.
-                for (int i = 0; i < item.Count - 2; i++)
+                // Each vertex is joined to the next, and the last one back to the first, so the
+                // outline is closed.
+                for (int i = 0; i < item.Count; i++)
                 {
-                    polygon.Add(PhysicUtils.ToDisplayUnits(item[i]), PhysicUtils.ToDisplayUnits(item[i + 1]));
+                    polygon.Add(PhysicUtils.ToDisplayUnits(item[i]), PhysicUtils.ToDisplayUnits(item[(i + 1) % item.Count]));
                 }
             }
             return polygon;
@@ -1170,7 +1170,9 @@ namespace RunTheShadow_Episode2.Game
                     Obstacle obstacle = ObstacleManager.Obstacles.SingleOrDefault(s => s.OrigPosition == obstacleProxy.OrigPosition);
                     if (obstacle != null)
                     {
+                        RefreshGridAroundObstacle(obstacle.GetAbsoluteBoundRectangle(), clear: true);
                         obstacle.Position = obstacleProxy.Position;
+                        RefreshGridAroundObstacle(obstacle.GetAbsoluteBoundRectangle());
                     }
                 }
                 #endregion

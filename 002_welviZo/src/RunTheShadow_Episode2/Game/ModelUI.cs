@@ -147,9 +147,9 @@ namespace RunTheShadow_Episode2.Game
 
         public void DrawPath()
         {
-            // Starts at 1 so each segment joins a point with the one before it; the last control
-            // point is never joined.
-            for (int i = 1; i < Player.SplinePath.ControlPoint.Count - 1; i++)
+            // Starts at 1 so each segment joins a point with the one before it, up to the last
+            // control point.
+            for (int i = 1; i < Player.SplinePath.ControlPoint.Count; i++)
             {
                 Color color = LineColor * .5f;
                 if (i > gartaZaSettings.Instance.PathLength - 10)
@@ -243,7 +243,7 @@ but not write anywhere else.* We then call RenderLight on each light, which mult
             // Wrap sampling lets the source rectangle tile the background texture across the whole
             // viewport.
             var wrap = new SamplerState() { AddressU = TextureAddressMode.Wrap, AddressV = TextureAddressMode.Wrap };
-            Director.SpriteBatch.Begin(SpriteSortMode.Immediate, BlendState.Opaque, null, null, null, null,
+            Director.SpriteBatch.Begin(SpriteSortMode.Immediate, BlendState.Opaque, wrap, null, null, null,
                     new Matrix?(Director.CurrentScene.Transform));
             // The sine term swings between 0.4 and 2.4, so the background slowly pulses; values
             // above 1 are clamped by the color.

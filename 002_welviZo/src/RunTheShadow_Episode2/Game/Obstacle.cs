@@ -60,7 +60,7 @@ namespace RunTheShadow_Episode2.Game
                     {
                         case SquareOrientation.None:
                             break;
-                        case SquareOrientation.BottomLeft:
+                        case SquareOrientation.BottomRight:
                             break;
                         case SquareOrientation.TopRight:
                             se = SpriteEffects.FlipVertically;
@@ -68,7 +68,7 @@ namespace RunTheShadow_Episode2.Game
                         case SquareOrientation.TopLeft:
                             se = SpriteEffects.FlipHorizontally | SpriteEffects.FlipVertically;
                             break;
-                        case SquareOrientation.BottomRight:
+                        case SquareOrientation.BottomLeft:
                             se = SpriteEffects.FlipHorizontally;
                             break;
                         default:

@@ -88,8 +88,7 @@ namespace RunTheShadow_Episode2.Game
 
         /// <summary>
         /// For each segment between the second and the third-to-last control point, step is divided
-        /// by the length of the value CatmullRom returns at v, so the sample spacing depends on
-        /// where the curve lies.
+        /// by the length of the curve's tangent at v, so samples lie about step units apart.
         /// </summary>
         public void CreatePath(int step, Vector2[] catmullDefinitions)
         {
@@ -106,9 +105,8 @@ namespace RunTheShadow_Episode2.Game
                     Vector2 punkt;
                     Vector2.CatmullRom(ref first, ref second, ref third, ref fourth, v, out punkt);
                     Path.Add(punkt);
-                    // This evaluates the curve position again with the same arguments; it is not
-                    // the Derviative method below.
-                    Vector2 derivative = Vector2.CatmullRom(first, second, third, fourth, v);
+                    // The tangent's length turns the step in units into a step in v.
+                    Vector2 derivative = Derviative(first, second, third, fourth, v);
                     float lg = (float) Math.Sqrt(derivative.X*derivative.X + derivative.Y*derivative.Y);
                     // A zero lg gives an infinite increment and ends the segment after one sample.
                     v += step/lg;
@@ -136,7 +134,7 @@ namespace RunTheShadow_Episode2.Game
                     Vector2 punkt;
                     Vector2.CatmullRom(ref first, ref second, ref third, ref fourth, v, out punkt);
                     points.Add(punkt);
-                    Vector2 derivative = Vector2.CatmullRom(first, second, third, fourth, v);
+                    Vector2 derivative = Derviative(first, second, third, fourth, v);
                     float lg = (float) Math.Sqrt(derivative.X*derivative.X + derivative.Y*derivative.Y);
                     v += step/lg;
                 }

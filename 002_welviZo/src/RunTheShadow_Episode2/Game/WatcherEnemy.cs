@@ -25,7 +25,7 @@ namespace RunTheShadow_Episode2.Game
         /// </summary>
         public static TimeSpan SEEK_TIME = TimeSpan.FromSeconds(12);
         public LightSource LightSource;
-        public int NextWaypointIndex;
+        public int NextWaypointIndex = -1;
         public EnemyState State;
         public TimeSpan seekTimer = TimeSpan.Zero;
 

@@ -155,7 +155,8 @@ namespace RunTheShadow_Episode2.Interface
             Director.SpriteBatch.DrawCentered(AssetsManager.Textures["interface/leaderboardoverlay"],  new Vector2(400, 240) + new Vector2(0, 25), Color.White);
                 
           
-            // Rows are drawn only once a download has finished and returned at least one line.
+            // Rows are drawn only once a download has finished and returned at least one line;
+            // one that ended with none shows "Download Error".
             if (!downloadData && lines!=null && lines.Count > 0)
             {
                
@@ -192,7 +193,7 @@ namespace RunTheShadow_Episode2.Interface
             }
             else
             {
-                Director.SpriteBatch.DrawStringAligment(AssetsManager.Fonts["font/arvo18"], "Download Data",
+                Director.SpriteBatch.DrawStringAligment(AssetsManager.Fonts["font/arvo18"], downloadData ? "Download Data" : "Download Error",
                     new Vector2(400f, 240), Color.Orange, FontAlign.Center);
             }
          

@@ -103,7 +103,7 @@ namespace RunTheShadow_Episode2.Interface
                         return true;
                     }
                 }
-                else if (gartaZaSettings.Instance.CheckTwitter)
+                else if (!gartaZaSettings.Instance.CheckTwitter)
                 {
                     if (welviZo.Settings.Instance.GameLunched % 5 == 0 && gartaZaSettings.Instance.CurrentLevel > 25)
                     {

@@ -193,7 +193,7 @@ namespace RunTheShadow_Episode2.Interface
                 
                 Director.SpriteBatch.Draw(AssetsManager.Textures["tutorial/arrow"], new Vector2(500, 200 - s), null, new Color(127, 127, 127), MathHelper.ToRadians(90),
                    AssetsManager.Textures["tutorial/arrow"].GetCenter(), .25f, SpriteEffects.None, 1);
-                Director.SpriteBatch.Draw(AssetsManager.Textures["tutorial/arrow"], new Vector2(4200, 400 - s), null, new Color(127, 127, 127), MathHelper.ToRadians(90),
+                Director.SpriteBatch.Draw(AssetsManager.Textures["tutorial/arrow"], new Vector2(420, 400 - s), null, new Color(127, 127, 127), MathHelper.ToRadians(90),
                    AssetsManager.Textures["tutorial/arrow"].GetCenter(), .25f, SpriteEffects.None, 1);
 
 

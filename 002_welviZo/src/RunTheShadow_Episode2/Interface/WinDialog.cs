@@ -551,8 +551,8 @@ namespace RunTheShadow_Episode2.Interface
 				data.LevelStars = ModelUI.Instance.CollectedStars;
 			}
 
+			OldHighscore = data.HighScore;
 			if (data.HighScore < TotalPoint) {
-				OldHighscore = data.HighScore;
 				data.HighScore = TotalPoint;
 						// SAVE SOUL POINT
 				gartaZaSettings.Instance.CollectedPoints += totalSoulPoints;

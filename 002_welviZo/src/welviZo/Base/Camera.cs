@@ -255,8 +255,8 @@ namespace welviZo.Base
 				if (_elapsed > _shakeTime)
 				{
 					_shake = false;
-					// Move adds its argument to the current position.
-					Move(_tmpPosition, true);
+					// Back to the position the shake started from.
+					Position = _tmpPosition;
 				}
 			}
 		}

@@ -8,17 +8,25 @@ namespace welviZo.Effects
 
 	public class Bounce : EffectStep
 	{
+		Vector2 startPosition;
+
 		public Bounce(TimeSpan duration) : base(duration)
 		{
 		}
 
+		public override void InitializeTarget(SceneSystem.Node target)
+		{
+			base.InitializeTarget(target);
+			startPosition = ((GraphicNode)Owner).Position;
+		}
+
 		/// <summary>
-		/// Receives progress 0..1 and subtracts from the current position on every call, so offsets
-		/// add up from frame to frame, up to 3 units each.
+		/// Receives progress 0..1 and sets the position up to 3 units above where the bounce
+		/// started, back there at the end.
 		/// </summary>
 		public override void Update(TimeSpan gameTime)
 		{
-			((GraphicNode)Owner).Position -= new Vector2(0, (float)Math.Sin(gameTime.TotalSeconds * Math.PI * 2 ) * 3);
+			((GraphicNode)Owner).Position = startPosition - new Vector2(0, (float)Math.Sin(gameTime.TotalSeconds * Math.PI * 2 ) * 3);
 			 
 			base.Update(gameTime);
 		}

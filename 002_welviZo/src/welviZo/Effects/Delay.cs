@@ -26,9 +26,8 @@ namespace welviZo.Effects
 
         public override void Update(TimeSpan gameTime)
         {
-            // Strictly greater, so the action fires on the first update after Duration; the
-            // callback must not be null.
-            if (Elapsed > Duration)
+            // The action fires on the update that reaches Duration; the callback must not be null.
+            if (Elapsed >= Duration)
             {
                 IsEnd = true;
                 delayAction.Invoke();

@@ -12,13 +12,12 @@ namespace welviZo.Effects
             this.effect = effect;
         }
         /// <summary>
-        /// The wrapped effect gets only the owner, not a full initialization, so none of its start
-        /// values are captured here.
+        /// The wrapped effect is fully initialized, so its start values are captured.
         /// </summary>
         public override void InitializeTarget(SceneSystem.Node target)
         {
             base.InitializeTarget(target);
-            effect.Owner = Owner;
+            effect.InitializeTarget(Owner);
         }
         /// <summary>
         /// Forwards progress, which subclasses may remap first.

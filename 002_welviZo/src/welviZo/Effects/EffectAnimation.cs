@@ -10,6 +10,7 @@ namespace welviZo.Effects
 	public class EffectAnimation : EffectStep
 	{
 		private readonly int frames = 25;
+		private Rectangle originalFrame;
 
 		public EffectAnimation(Rectangle[] frames, float delay, bool restoreOriginalFrame, int framesCount) : base(TimeSpan.FromSeconds(delay * framesCount))
 		{
@@ -37,6 +38,7 @@ namespace welviZo.Effects
 		{
 			Duration = TimeSpan.FromSeconds(frames * Delay );
 			base.InitializeTarget(target);
+			originalFrame = ((Sprite)target).BoundRectangle;
 		}
 
 		public override void Update(TimeSpan gameTime)
@@ -47,19 +49,23 @@ namespace welviZo.Effects
 				// Frame index from elapsed time. For example, 0.35 s at a 0.1 s delay gives frame
 				// 3.
 				var frameAnimation = (int)Math.Floor(Elapsed.TotalSeconds / Delay);
-				// Reaching the last index ends the effect and returns without applying a frame.
+				// Reaching the last index ends the effect, once that frame is applied.
 				if (frameAnimation >= frames - 1)
 				{
 					frameAnimation = frames - 1;
 					IsEnd = true;
-					return;
 				}
 				// A frame is assigned only when it does not overlap the current bounds.
-				// AnimationFrames needs at least frames-1 entries.
+				// AnimationFrames needs at least frames entries.
 				if (!AnimationFrames[frameAnimation].Intersects(node.BoundRectangle))
 				{
 					node.BoundRectangle = AnimationFrames[frameAnimation];
 				}
+			}
+			else
+			{
+				// Once ended, the frame the sprite had at the start comes back.
+				node.BoundRectangle = originalFrame;
 			}
 			base.Update(gameTime);
 		}

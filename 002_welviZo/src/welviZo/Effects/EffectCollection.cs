@@ -33,7 +33,7 @@ namespace welviZo.Effects
 			{
 				effect.InitializeTarget(Owner);
 
-				if (effect is EffectStep) (effect as EffectStep).Duration.Add(span);
+				if (effect is EffectStep) span = span.Add((effect as EffectStep).Duration);
 			}
 
 			Duration = span;

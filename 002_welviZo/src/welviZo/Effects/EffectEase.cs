@@ -14,7 +14,7 @@ namespace welviZo.Effects
 		}
 
 		/// <summary>
-		/// Unlike Ease, this fully initializes the wrapped effect, so its start values are
+		/// Like Ease, this fully initializes the wrapped effect, so its start values are
 		/// captured.
 		/// </summary>
 		public override void InitializeTarget(Node target)

@@ -53,9 +53,10 @@ namespace welviZo.Graphics
 
         public Color GlobalColor
         {
-            // Sets this node's own colour only when at least one child is a GraphicNode.
+            // Sets this node's own colour and that of every child that is a GraphicNode.
             set
             {
+                Color = value;
                 // Потомки
                 foreach (var child in Children)
                 {
@@ -63,7 +64,6 @@ namespace welviZo.Graphics
                     if (gnChild != null)
                     {
                         gnChild.Color = value;
-                        Color = value;
                     }
                 }
             }

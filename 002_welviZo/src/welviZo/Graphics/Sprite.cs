@@ -43,7 +43,7 @@ namespace welviZo.Graphics
             set
             {
                 _spriteFrame = value;
-                TextureBound = _spriteFrame.Rectangle;
+                BoundRectangle = TextureBound = _spriteFrame.Rectangle;
                 Size = new Vector2(_spriteFrame.Rectangle.Width, _spriteFrame.Rectangle.Height);
             }
         }
@@ -54,9 +54,10 @@ namespace welviZo.Graphics
         {
             if (Visible)
             {
-                // Draws the BoundRectangle region, not TextureBound.
+                // Draws the BoundRectangle region, not TextureBound, of the frame's texture if
+                // built from a frame.
                 Director.SpriteBatch.Draw(
-                    AssetsManager.Textures[Name],
+                    _spriteFrame?.Texture ?? AssetsManager.Textures[Name],
                     Position + Offset,
                     BoundRectangle,
                     Color * Opacity,

@@ -60,6 +60,7 @@ namespace welviZo.Graphics
                 Director.SpriteBatch.DrawStringAligment(Font, Text, Position + Offset, Color * Opacity, FontAlign, Scale);
             }
 
+            base.Draw();
         }
     }
 }

@@ -15,8 +15,7 @@ namespace welviZo.Input
         public Vector2 TotalOffset => Position - initialPosition;
 
         /// <summary>
-        /// Refresh copies the old Position into previousPosition. Right after Initialize,
-        /// LastFrameOffset is therefore measured from whatever Position this object held before.
+        /// Right after Initialize, LastFrameOffset and TotalOffset are zero.
         /// </summary>
         public void Initialize(Vector2 position, int id)
         {
@@ -24,7 +23,7 @@ namespace welviZo.Input
             initialPosition = position;
             previousPosition = initialPosition;
 
-            Refresh(position);
+            Position = position;
         }
 
         /// <summary>

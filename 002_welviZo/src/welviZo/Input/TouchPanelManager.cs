@@ -138,9 +138,8 @@ namespace welviZo.Input
             isLocked = false;
             foreach (var touch in toBegin)
             {
-                // Ending and moving go only to priority 0 listeners, so that key must exist before
-                // any touch begins.
-                touches[touch] = listeners[0];
+                // Ending and moving go only to priority 0 listeners; without any, to none.
+                touches[touch] = listeners.TryGetValue(0, out var list) ? list : new List<ITouchListener>();
                 SendBegin(touch);
             }
         }

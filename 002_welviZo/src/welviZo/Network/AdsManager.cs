@@ -39,8 +39,8 @@ namespace welviZo.Network
                 {
                     _onlineAdGames.Clear();
                     _onlineAdGames = FileSystem.JsonDeserializer<List<AdsApplication>>(s);
-                    InitOnline();
                     Offline = false;
+                    InitOnline();
                 }
             }));
             // Set once the request has been issued, whatever its outcome.

@@ -55,16 +55,17 @@ namespace welviZo.SceneSystem
 
         public virtual void EndTouch(Touch touch)
         {
-            if (!Focused || !Enabled)
+            // Only the buttons this touch started on get the release: OnClick where it ends over
+            // them while the layer has the focus, then EndTouch.
+            List<ITouch> buttons;
+            if (!currentButtons.TryGetValue(touch, out buttons))
                 return;
-
-            // Buttons are looked up again at the release point, so a button there gets OnClick and
-            // then EndTouch even if the touch started elsewhere.
             currentButtons.Remove(touch);
-            var buttons = GetButtons(touch);
+            var released = GetButtons(touch);
             foreach (var button in buttons)
             {
-                button.OnClick(touch);
+                if (Focused && Enabled && released.Contains(button))
+                    button.OnClick(touch);
                 button.EndTouch(touch);
             }
 

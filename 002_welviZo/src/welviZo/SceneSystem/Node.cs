@@ -34,13 +34,13 @@ namespace welviZo.SceneSystem
 
         public virtual void Dispose()
         {
-            Actions.OnAction -= OnAction;
-            Actions.BeforeAction -= BeforeAction;
             foreach(var action in Actions)
             {
                 action.Stop();
             }
             Actions.Clear();
+            Actions.OnAction -= OnAction;
+            Actions.BeforeAction -= BeforeAction;
 
             foreach (var item in Children)
             { 
@@ -140,9 +140,9 @@ namespace welviZo.SceneSystem
             // A null argument is ignored and the unchanged count is returned.
             if (children != null)
             {
-                // A node with another parent is detached from it first, so it sits in only one
-                // parent's Children.
-                if(children.Parent != this && children.Parent != null)
+                // A node with a parent, this one too, is detached from it first, so it sits in
+                // only one parent's Children, once.
+                if(children.Parent != null)
                 {
                     children.RemoveFromParent();
                 }
@@ -161,7 +161,7 @@ namespace welviZo.SceneSystem
         {
             if (children != null)
             {
-                if (children.Parent != this && children.Parent != null)
+                if (children.Parent != null)
                 {
                     children.RemoveFromParent();
                 }
@@ -185,7 +185,7 @@ namespace welviZo.SceneSystem
             {
                 if (children != null)
                 {
-                    if (children.Parent != this && children.Parent != null)
+                    if (children.Parent != null)
                     {
                         children.RemoveFromParent();
                     }
@@ -203,7 +203,7 @@ namespace welviZo.SceneSystem
         {
             if (children != null)
             {
-                if (children.Parent != this && children.Parent != null)
+                if (children.Parent != null)
                 {
                     children.RemoveFromParent();
                 }
@@ -236,6 +236,7 @@ namespace welviZo.SceneSystem
                 if (child.Name.Equals(name))
                 {
                     this.Children.Remove(child);
+                    ZOrderer.Remove(child);
                     child.Parent = null;
                     return true;
                 }
@@ -248,6 +249,7 @@ namespace welviZo.SceneSystem
             {
                 if (this.Children.Remove(children))
                 {
+                    ZOrderer.Remove(children);
                     children.Parent = null;
                     return true;
                 }

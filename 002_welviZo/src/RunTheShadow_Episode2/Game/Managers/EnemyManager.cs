@@ -46,8 +46,7 @@ namespace RunTheShadow_Episode2.Game.Managers
 
 		/// <summary>
 		/// When enemyList is given the enemy is built but not registered or parented here. An
-		/// unhandled or None type leaves enemy null, and with enemyList null that null is still
-		/// added to Enemies.
+		/// unhandled or None type leaves enemy null, which is returned but not added to Enemies.
 		/// </summary>
 		public BaseEnemy CreateEnemy(EnemyData enemyData, LightSource lightSource = null, List<ProjectAttack.Abstracts.BaseEnemy> enemyList = null)
 		{
@@ -76,7 +75,7 @@ namespace RunTheShadow_Episode2.Game.Managers
 			if (enemy != null)
 				enemy.EnemyData = enemyData;
 
-			if (enemyList == null)
+			if (enemyList == null && enemy != null)
 			{
 				Enemies.Add(enemy);
 				AddChild(enemy);
@@ -243,14 +242,13 @@ namespace RunTheShadow_Episode2.Game.Managers
 									watcherEnemy.StartAttack(false);
 									break;
 								}
-								// A static guard needs a clear raycast; every watcher is then told
-								// to attack, tested against the spotting guard's state, not each
-								// one's own.
+								// A static guard needs a clear raycast; every standing watcher is
+								// then told to attack.
 								if (watcherEnemy.CanAttackRaycast())
 								{
 									foreach (WatcherEnemy enemy in Enemies.Where(s => s is WatcherEnemy))
 									{
-										if (watcherEnemy.State == EnemyState.Standing)
+										if (enemy.State == EnemyState.Standing)
 										{
 											enemy.StartAttack(true);
 										}

@@ -31,6 +31,7 @@ namespace welviZo.SceneSystem.Menu
         public SpriteText Text;
         public Vector2 baseScale = Vector2.One;
         private readonly string font = GlobalSettings.DEFAULT_BUTTON_FONT;
+        private bool tinted;
 
         public static string SOUND_NAME = "sound/keyboard";
 
@@ -192,9 +193,9 @@ namespace welviZo.SceneSystem.Menu
 
         public override void Draw()
         {
-            // OnTexture, when set, replaces the named texture. NonClickableNormal draws
-            // OffTextureName instead.
-            var a = OnTexture == null ? AssetsManager.Textures[Name] : OnTexture;
+            // OnTexture, when set, replaces the named texture, as a frame's texture does.
+            // NonClickableNormal draws OffTextureName instead.
+            var a = OnTexture ?? SpriteFrame?.Texture ?? AssetsManager.Textures[Name];
             if (UseStandardColor)
             {
                 switch (this.State)
@@ -303,6 +304,7 @@ namespace welviZo.SceneSystem.Menu
                 {
                     ((GraphicNode)child).Color = Color.Black * Opacity;
                 }
+                tinted = true;
             }
             if (this.State == ButtonStatus.NonClickableGray || this.State == ButtonStatus.ClickableGray)
             {
@@ -310,16 +312,19 @@ namespace welviZo.SceneSystem.Menu
                 {
                     ((GraphicNode)child).Color = Color.Gray * Opacity;
                 }
+                tinted = true;
             }
             if (this.State == ButtonStatus.Normal)
             {
                 foreach (GraphicNode child in this.Children)
                 {
-                    // With ScaleOnClick the gray tint is never set, so the color is left as it is.
-                    if(!ScaleOnClick)
+                    // With ScaleOnClick a press sets no gray tint, so the color is reset only after a
+                    // gray or black state.
+                    if(!ScaleOnClick || tinted)
                         child.Color = Color.White;
                     child.Visible = true;
                 }
+                tinted = false;
             }
             if (this.State == ButtonStatus.Unvisible)
             {

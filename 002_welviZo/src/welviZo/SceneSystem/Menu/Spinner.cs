@@ -200,7 +200,7 @@ namespace welviZo.SceneSystem.Menu
                     Spawn spawn = null;
                     if (i == CurrentIndex + 1)
                     {
-                        var scaleEnable = new ScaleToTwo(TransitionTime, new Vector2(1.2f));
+                        var scaleEnable = new ScaleToTwo(TransitionTime, spinnerItem.EnableScale);
                         var moveEnableItem =
                             new MoveTo(TransitionTime, spinnerItem.Position - new Vector2(ItemsDistance, 0));
                         var fadeIn = new FadeColor(spinnerItem.EnableColor, TransitionTime);

@@ -101,11 +101,11 @@ namespace RunTheShadow_Episode2.welvizo.SceneSystem.Menu
             }
 
             instance.Visible = true;
-            // Starts fully opaque, then queues a one-second FadeOut. The dialog stays Visible
+            // Starts transparent, then queues a one-second FadeIn. The dialog stays Visible
             // after the fade, so HideDialog is what clears it.
-            instance.Opacity = 1f;
+            instance.Opacity = 0f;
             instance.FadeOutTimer = TimeSpan.Zero;
-            instance.Actions.Add(new FadeOut(TimeSpan.FromSeconds(1)));
+            instance.Actions.Add(new FadeIn(TimeSpan.FromSeconds(1)));
         }
 
         /// <summary>
