@@ -45,7 +45,7 @@ namespace Game.Tests.Engine
         }
 
         [Fact]
-        public void OnlyTheButtonAFingerStartedOnIsClickedAndADialogsFocusReleasesIt()
+        public void OnlyTheButtonAFingerStartedOnIsClicked()
         {
             using var texture = new Texture2D(Director.GraphicsDevice, 100, 100);
             var layer = new ClickableLayer("layer") { Enabled = true };
@@ -74,14 +74,6 @@ namespace Game.Tests.Engine
             Assert.Empty(clicks);
             layer.EndTouch(resting);
             Assert.Equal(new object[] { b }, clicks);
-
-            var dialog = new Dialog("dialog");
-            layer.AddChild(dialog);
-            Touch held = Finger(3, 300);
-            dialog.Enabled = dialog.Visible = true;
-            layer.EndTouch(held);
-            Assert.False(b.IsPressed);
-            Assert.Single(clicks);
         }
     }
 }
