@@ -1,4 +1,3 @@
-using System.Reflection;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input.Touch;
 using ProjectAttack.Abstracts;
@@ -15,7 +14,6 @@ namespace Game.Tests.Play
     /// window's touch panel as the touch screen feeds it; Dispose goes back to the main menu.</summary>
     public sealed class PlayLevel : IDisposable
     {
-        private const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
         private readonly GameFixture f;
         private readonly bool tutorial = gartaZaSettings.Instance.TutoriaShowed;
         private Vector2 finger;
@@ -36,7 +34,7 @@ namespace Game.Tests.Play
 
         public BaseEnemy Guard => Child<EnemyManager>().Enemies[0];
 
-        public AStarManager Grid => (AStarManager)typeof(Model).GetField("AStarManager", Hidden).GetValue(Model);
+        public AStarManager Grid => Playing.Grid;
 
         public T Child<T>() => Model.Children.OfType<T>().First();
 

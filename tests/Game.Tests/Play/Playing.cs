@@ -3,6 +3,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input.Touch;
 using RunTheShadow_Episode2;
 using RunTheShadow_Episode2.Game;
+using RunTheShadow_Episode2.Game.AStar;
 using RunTheShadow_Episode2.Interface;
 using welviZo;
 using welviZo.SceneSystem.Menu;
@@ -20,6 +21,9 @@ namespace Game.Tests.Play
         public static T Dialog<T>() => World.Children.OfType<T>().Single();
 
         public const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+
+        // The level's path grid, which the model keeps to itself.
+        public static AStarManager Grid => (AStarManager)typeof(Model).GetField("AStarManager", Any).GetValue(ModelUI.Instance);
 
         public static void Tap(this GameFixture f, float x, float y)
         {

@@ -3,7 +3,6 @@ using ProjectAttack.Abstracts;
 using RunTheShadow_Episode2;
 using RunTheShadow_Episode2.Dialogs;
 using RunTheShadow_Episode2.Game;
-using RunTheShadow_Episode2.Game.AStar;
 using RunTheShadow_Episode2.Interface;
 using welviZo;
 using welviZo.Graphics;
@@ -93,7 +92,7 @@ namespace Game.Tests.Play
             f.Game.StartScreen.GameIsInitalized = false;
             f.Until(() => Dialog<PauseDialog>().Visible && World.State == GameState.Pause && World.TransitionState == TransitionState.Idle);
             Assert.All(saved.Zip(State()), v => Assert.Equal(v.First, v.Second, 0.01));
-            var grid = ((AStarManager)typeof(Model).GetField("AStarManager", Any).GetValue(model)).PathGrid;
+            var grid = Grid.PathGrid;
             Assert.Equal((true, false), (grid[25, 16].IsWall, grid[25, 24].IsWall)); // the box's cells moved with it
             Assert.False(G.RunOnGamePage);
             f.Frames(60);
