@@ -134,7 +134,7 @@ namespace Com.Immersion.Hapticmediasdk.Controllers {
 			// A handle is already set when the runtime builds this peer for a Java object that
 			// already exists. Returning here keeps a second Java instance from being created and
 			// replacing that handle.
-			if (((Java.Lang.Object) this).Handle != IntPtr.Zero)
+			if (Handle != IntPtr.Zero)
 				return;
 
 			IntPtr native_p0 = JNIEnv.NewString (p0);
@@ -143,23 +143,21 @@ namespace Com.Immersion.Hapticmediasdk.Controllers {
 				// are passed by position only.
 				JValue* __args = stackalloc JValue [3];
 				__args [0] = new JValue (native_p0);
-				// The cast selects the object-reference JValue constructor, so the Java handle of
-				// p1 is passed rather than a value.
-				__args [1] = new JValue ((IJavaObject) p1);
+				__args [1] = new JValue (p1);
 				__args [2] = new JValue (p2);
 				// A managed subclass needs the Java type registered for that subclass, not this
 				// class. Only then does Java dispatch its overridden virtual methods back into
 				// managed code.
-				if (((object) this).GetType () != typeof (MemoryAlignedFileReader)) {
+				if (GetType () != typeof (MemoryAlignedFileReader)) {
 					// StartCreateInstance allocates the Java object without running its
 					// constructor. SetHandle ties it to this peer before the constructor runs.
 					SetHandle (
-							JNIEnv.StartCreateInstance (((object) this).GetType (), "(Ljava/lang/String;Lcom/immersion/hapticmediasdk/utils/FileManager;I)V", __args),
+							JNIEnv.StartCreateInstance (GetType (), "(Ljava/lang/String;Lcom/immersion/hapticmediasdk/utils/FileManager;I)V", __args),
 							JniHandleOwnership.TransferLocalRef);
 					// The Java constructor runs only here, after the handle is set. Any virtual
 					// method it calls can then find this managed peer instead of meeting an
 					// unregistered object.
-					JNIEnv.FinishCreateInstance (((Java.Lang.Object) this).Handle, "(Ljava/lang/String;Lcom/immersion/hapticmediasdk/utils/FileManager;I)V", __args);
+					JNIEnv.FinishCreateInstance (Handle, "(Ljava/lang/String;Lcom/immersion/hapticmediasdk/utils/FileManager;I)V", __args);
 					return;
 				}
 
@@ -170,7 +168,7 @@ namespace Com.Immersion.Hapticmediasdk.Controllers {
 						JniHandleOwnership.TransferLocalRef);
 				// Same order as the subclass path: allocate, bind the handle, then run the
 				// constructor with the same three arguments.
-				JNIEnv.FinishCreateInstance (((Java.Lang.Object) this).Handle, class_ref, id_ctor_Ljava_lang_String_Lcom_immersion_hapticmediasdk_utils_FileManager_I, __args);
+				JNIEnv.FinishCreateInstance (Handle, class_ref, id_ctor_Ljava_lang_String_Lcom_immersion_hapticmediasdk_utils_FileManager_I, __args);
 			} finally {
 				// This runs on every path, including the early return for subclasses and any
 				// exception from the constructor. So the local reference to the converted string
@@ -184,7 +182,7 @@ namespace Com.Immersion.Hapticmediasdk.Controllers {
 		public unsafe MemoryAlignedFileReader (string p0, Com.Immersion.Content.HeaderUtils p1)
 			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
-			if (((Java.Lang.Object) this).Handle != IntPtr.Zero)
+			if (Handle != IntPtr.Zero)
 				return;
 
 			IntPtr native_p0 = JNIEnv.NewString (p0);
@@ -192,12 +190,12 @@ namespace Com.Immersion.Hapticmediasdk.Controllers {
 				// Two slots, in signature order: String, then HeaderUtils.
 				JValue* __args = stackalloc JValue [2];
 				__args [0] = new JValue (native_p0);
-				__args [1] = new JValue ((IJavaObject) p1);
-				if (((object) this).GetType () != typeof (MemoryAlignedFileReader)) {
+				__args [1] = new JValue (p1);
+				if (GetType () != typeof (MemoryAlignedFileReader)) {
 					SetHandle (
-							JNIEnv.StartCreateInstance (((object) this).GetType (), "(Ljava/lang/String;Lcom/immersion/content/HeaderUtils;)V", __args),
+							JNIEnv.StartCreateInstance (GetType (), "(Ljava/lang/String;Lcom/immersion/content/HeaderUtils;)V", __args),
 							JniHandleOwnership.TransferLocalRef);
-					JNIEnv.FinishCreateInstance (((Java.Lang.Object) this).Handle, "(Ljava/lang/String;Lcom/immersion/content/HeaderUtils;)V", __args);
+					JNIEnv.FinishCreateInstance (Handle, "(Ljava/lang/String;Lcom/immersion/content/HeaderUtils;)V", __args);
 					return;
 				}
 
@@ -208,7 +206,7 @@ namespace Com.Immersion.Hapticmediasdk.Controllers {
 				SetHandle (
 						JNIEnv.StartCreateInstance (class_ref, id_ctor_Ljava_lang_String_Lcom_immersion_content_HeaderUtils_, __args),
 						JniHandleOwnership.TransferLocalRef);
-				JNIEnv.FinishCreateInstance (((Java.Lang.Object) this).Handle, class_ref, id_ctor_Ljava_lang_String_Lcom_immersion_content_HeaderUtils_, __args);
+				JNIEnv.FinishCreateInstance (Handle, class_ref, id_ctor_Ljava_lang_String_Lcom_immersion_content_HeaderUtils_, __args);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p0);
 			}
@@ -263,10 +261,10 @@ namespace Com.Immersion.Hapticmediasdk.Controllers {
 					// it non-virtually on ThresholdClass so the Java implementation runs. A
 					// virtual call would go through the subclass's Java type back into its managed
 					// override, and an override that calls base would recurse.
-					if (((object) this).GetType () == ThresholdType)
-						return JNIEnv.CallIntMethod (((Java.Lang.Object) this).Handle, id_getBlockSizeMS);
+					if (GetType () == ThresholdType)
+						return JNIEnv.CallIntMethod (Handle, id_getBlockSizeMS);
 					else
-						return JNIEnv.CallNonvirtualIntMethod (((Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getBlockSizeMS", "()I"));
+						return JNIEnv.CallNonvirtualIntMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getBlockSizeMS", "()I"));
 				} finally {
 				}
 			}
@@ -278,10 +276,10 @@ namespace Com.Immersion.Hapticmediasdk.Controllers {
 					// The value is passed as a Java int, matching the "(I)V" signature.
 					JValue* __args = stackalloc JValue [1];
 					__args [0] = new JValue (value);
-					if (((object) this).GetType () == ThresholdType)
-						JNIEnv.CallVoidMethod (((Java.Lang.Object) this).Handle, id_setBlockSizeMS_I, __args);
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod (Handle, id_setBlockSizeMS_I, __args);
 					else
-						JNIEnv.CallNonvirtualVoidMethod (((Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setBlockSizeMS", "(I)V"), __args);
+						JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setBlockSizeMS", "(I)V"), __args);
 				} finally {
 				}
 			}
@@ -309,10 +307,10 @@ namespace Com.Immersion.Hapticmediasdk.Controllers {
 				if (id_getHapticFileInformation == IntPtr.Zero)
 					id_getHapticFileInformation = JNIEnv.GetMethodID (class_ref, "getHapticFileInformation", "()Lcom/immersion/hapticmediasdk/models/HapticFileInformation;");
 				try {
-					if (((object) this).GetType () == ThresholdType)
-						return Java.Lang.Object.GetObject<Com.Immersion.Hapticmediasdk.Models.HapticFileInformation> (JNIEnv.CallObjectMethod (((Java.Lang.Object) this).Handle, id_getHapticFileInformation), JniHandleOwnership.TransferLocalRef);
+					if (GetType () == ThresholdType)
+						return Java.Lang.Object.GetObject<Com.Immersion.Hapticmediasdk.Models.HapticFileInformation> (JNIEnv.CallObjectMethod (Handle, id_getHapticFileInformation), JniHandleOwnership.TransferLocalRef);
 					else
-						return Java.Lang.Object.GetObject<Com.Immersion.Hapticmediasdk.Models.HapticFileInformation> (JNIEnv.CallNonvirtualObjectMethod (((Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getHapticFileInformation", "()Lcom/immersion/hapticmediasdk/models/HapticFileInformation;")), JniHandleOwnership.TransferLocalRef);
+						return Java.Lang.Object.GetObject<Com.Immersion.Hapticmediasdk.Models.HapticFileInformation> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getHapticFileInformation", "()Lcom/immersion/hapticmediasdk/models/HapticFileInformation;")), JniHandleOwnership.TransferLocalRef);
 				} finally {
 				}
 			}
@@ -385,10 +383,10 @@ namespace Com.Immersion.Hapticmediasdk.Controllers {
 			try {
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (p0);
-				if (((object) this).GetType () == ThresholdType)
-					return JNIEnv.CallBooleanMethod (((Java.Lang.Object) this).Handle, id_bufferAtPlaybackPosition_I, __args);
+				if (GetType () == ThresholdType)
+					return JNIEnv.CallBooleanMethod (Handle, id_bufferAtPlaybackPosition_I, __args);
 				else
-					return JNIEnv.CallNonvirtualBooleanMethod (((Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "bufferAtPlaybackPosition", "(I)Z"), __args);
+					return JNIEnv.CallNonvirtualBooleanMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "bufferAtPlaybackPosition", "(I)Z"), __args);
 			} finally {
 			}
 		}
@@ -430,10 +428,10 @@ namespace Com.Immersion.Hapticmediasdk.Controllers {
 			if (id_close == IntPtr.Zero)
 				id_close = JNIEnv.GetMethodID (class_ref, "close", "()V");
 			try {
-				if (((object) this).GetType () == ThresholdType)
-					JNIEnv.CallVoidMethod (((Java.Lang.Object) this).Handle, id_close);
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_close);
 				else
-					JNIEnv.CallNonvirtualVoidMethod (((Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "close", "()V"));
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "close", "()V"));
 			} finally {
 			}
 		}
@@ -463,10 +461,10 @@ namespace Com.Immersion.Hapticmediasdk.Controllers {
 				// The argument is a Java long ("J"), and so is the result. A managed long carries
 				// the full range in both directions.
 				__args [0] = new JValue (p0);
-				if (((object) this).GetType () == ThresholdType)
-					return JNIEnv.CallLongMethod (((Java.Lang.Object) this).Handle, id_getBlockOffset_J, __args);
+				if (GetType () == ThresholdType)
+					return JNIEnv.CallLongMethod (Handle, id_getBlockOffset_J, __args);
 				else
-					return JNIEnv.CallNonvirtualLongMethod (((Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getBlockOffset", "(J)J"), __args);
+					return JNIEnv.CallNonvirtualLongMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getBlockOffset", "(J)J"), __args);
 			} finally {
 			}
 		}
@@ -496,10 +494,10 @@ namespace Com.Immersion.Hapticmediasdk.Controllers {
 			try {
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (p0);
-				if (((object) this).GetType () == ThresholdType)
-					return (byte[]) JNIEnv.GetArray (JNIEnv.CallObjectMethod (((Java.Lang.Object) this).Handle, id_getBufferForPlaybackPosition_I, __args), JniHandleOwnership.TransferLocalRef, typeof (byte));
+				if (GetType () == ThresholdType)
+					return (byte[]) JNIEnv.GetArray (JNIEnv.CallObjectMethod (Handle, id_getBufferForPlaybackPosition_I, __args), JniHandleOwnership.TransferLocalRef, typeof (byte));
 				else
-					return (byte[]) JNIEnv.GetArray (JNIEnv.CallNonvirtualObjectMethod (((Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getBufferForPlaybackPosition", "(I)[B"), __args), JniHandleOwnership.TransferLocalRef, typeof (byte));
+					return (byte[]) JNIEnv.GetArray (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getBufferForPlaybackPosition", "(I)[B"), __args), JniHandleOwnership.TransferLocalRef, typeof (byte));
 			} finally {
 			}
 		}
@@ -525,10 +523,10 @@ namespace Com.Immersion.Hapticmediasdk.Controllers {
 			if (id_getEncryptedHapticHeader == IntPtr.Zero)
 				id_getEncryptedHapticHeader = JNIEnv.GetMethodID (class_ref, "getEncryptedHapticHeader", "()[B");
 			try {
-				if (((object) this).GetType () == ThresholdType)
-					return (byte[]) JNIEnv.GetArray (JNIEnv.CallObjectMethod (((Java.Lang.Object) this).Handle, id_getEncryptedHapticHeader), JniHandleOwnership.TransferLocalRef, typeof (byte));
+				if (GetType () == ThresholdType)
+					return (byte[]) JNIEnv.GetArray (JNIEnv.CallObjectMethod (Handle, id_getEncryptedHapticHeader), JniHandleOwnership.TransferLocalRef, typeof (byte));
 				else
-					return (byte[]) JNIEnv.GetArray (JNIEnv.CallNonvirtualObjectMethod (((Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getEncryptedHapticHeader", "()[B")), JniHandleOwnership.TransferLocalRef, typeof (byte));
+					return (byte[]) JNIEnv.GetArray (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getEncryptedHapticHeader", "()[B")), JniHandleOwnership.TransferLocalRef, typeof (byte));
 			} finally {
 			}
 		}
@@ -557,10 +555,10 @@ namespace Com.Immersion.Hapticmediasdk.Controllers {
 				JValue* __args = stackalloc JValue [1];
 				// The argument is a Java long but the result is a Java int, matching "(J)I".
 				__args [0] = new JValue (p0);
-				if (((object) this).GetType () == ThresholdType)
-					return JNIEnv.CallIntMethod (((Java.Lang.Object) this).Handle, id_getHapticBlockIndex_J, __args);
+				if (GetType () == ThresholdType)
+					return JNIEnv.CallIntMethod (Handle, id_getHapticBlockIndex_J, __args);
 				else
-					return JNIEnv.CallNonvirtualIntMethod (((Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getHapticBlockIndex", "(J)I"), __args);
+					return JNIEnv.CallNonvirtualIntMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getHapticBlockIndex", "(J)I"), __args);
 			} finally {
 			}
 		}
@@ -592,10 +590,10 @@ namespace Com.Immersion.Hapticmediasdk.Controllers {
 			try {
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (p0);
-				if (((object) this).GetType () == ThresholdType)
-					JNIEnv.CallVoidMethod (((Java.Lang.Object) this).Handle, id_setBytesAvailable_I, __args);
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_setBytesAvailable_I, __args);
 				else
-					JNIEnv.CallNonvirtualVoidMethod (((Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setBytesAvailable", "(I)V"), __args);
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setBytesAvailable", "(I)V"), __args);
 			} finally {
 			}
 		}
