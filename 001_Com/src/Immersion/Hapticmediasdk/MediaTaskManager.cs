@@ -91,12 +91,12 @@ namespace Com.Immersion.Hapticmediasdk
 			}
 		}
 	
-		internal static new IntPtr java_class_handle;
+		internal static IntPtr java_class_handle;
 		/// <summary>
 		/// FindClass caches the class handle in java_class_handle through the ref parameter, so
 		/// later reads reuse it rather than searching again.
 		/// </summary>
-		internal static new IntPtr class_ref {
+		internal static IntPtr class_ref {
 			get {
 				return JNIEnv.FindClass ("com/immersion/hapticmediasdk/MediaTaskManager", ref java_class_handle);
 			}

@@ -8,10 +8,10 @@ namespace Com.Immersion.Hapticmediasdk.Controllers {
 	public class MemoryMappedFileReader : global::Java.Lang.Object, global::Com.Immersion.Hapticmediasdk.Controllers.IHapticFileReader {
 		/// <summary>
 		/// Global reference to the Java class, filled on first use of class_ref and reused after
-		/// that. The new modifier hides the base type's field of the same name. The Java class
-		/// itself comes from the library, so no Java wrapper class is generated for this type.
+		/// that. The Java class itself comes from the library, so no Java wrapper class is
+		/// generated for this type.
 		/// </summary>
-		internal new static IntPtr java_class_handle;
+		internal static IntPtr java_class_handle;
 		internal static IntPtr class_ref {
 			get {
 				return JNIEnv.FindClass ("com/immersion/hapticmediasdk/controllers/MemoryMappedFileReader", ref java_class_handle);
