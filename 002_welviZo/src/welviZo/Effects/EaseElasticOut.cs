@@ -15,9 +15,9 @@ namespace welviZo.Effects
 		/// </summary>
 		protected override float CalculateNewRatio(float ratio)
 		{
-			var position = rate / 4;
+			var shift = rate / 4;
 
-			return (float)(Math.Pow(2, -10 * ratio) * Math.Sin((ratio - position) * MathHelper.TwoPi / rate) + 1);
+			return (float)(Math.Pow(2, -10 * ratio) * Math.Sin((ratio - shift) * MathHelper.TwoPi / rate) + 1);
 		}
 	}
 }

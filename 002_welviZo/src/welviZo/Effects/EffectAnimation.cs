@@ -9,7 +9,7 @@ namespace welviZo.Effects
 {
 	public class EffectAnimation : EffectStep
 	{
-		private readonly int frames = 25;
+		private readonly int frameCount = 25;
 		private Rectangle originalFrame;
 
 		public EffectAnimation(Rectangle[] frames, float delay, bool restoreOriginalFrame, int framesCount) : base(TimeSpan.FromSeconds(delay * framesCount))
@@ -21,7 +21,7 @@ namespace welviZo.Effects
 			}
 			Delay = delay;
 			RestoreOriginalFrame = restoreOriginalFrame;
-			this.frames = framesCount;
+			this.frameCount = framesCount;
 		}
 
 		public List<Rectangle> AnimationFrames { get; set; }
@@ -36,7 +36,7 @@ namespace welviZo.Effects
 		/// </summary>
 		public override void InitializeTarget(Node target)
 		{
-			Duration = TimeSpan.FromSeconds(frames * Delay );
+			Duration = TimeSpan.FromSeconds(frameCount * Delay );
 			base.InitializeTarget(target);
 			originalFrame = ((Sprite)target).BoundRectangle;
 		}
@@ -48,18 +48,18 @@ namespace welviZo.Effects
 			{
 				// Frame index from elapsed time. For example, 0.35 s at a 0.1 s delay gives frame
 				// 3.
-				var frameAnimation = (int)Math.Floor(Elapsed.TotalSeconds / Delay);
+				var frameIndex = (int)Math.Floor(Elapsed.TotalSeconds / Delay);
 				// Reaching the last index ends the effect, once that frame is applied.
-				if (frameAnimation >= frames - 1)
+				if (frameIndex >= frameCount - 1)
 				{
-					frameAnimation = frames - 1;
+					frameIndex = frameCount - 1;
 					IsEnd = true;
 				}
 				// A frame is assigned only when it does not overlap the current bounds.
-				// AnimationFrames needs at least frames entries.
-				if (!AnimationFrames[frameAnimation].Intersects(node.BoundRectangle))
+				// AnimationFrames needs at least frameCount entries.
+				if (!AnimationFrames[frameIndex].Intersects(node.BoundRectangle))
 				{
-					node.BoundRectangle = AnimationFrames[frameAnimation];
+					node.BoundRectangle = AnimationFrames[frameIndex];
 				}
 			}
 			else

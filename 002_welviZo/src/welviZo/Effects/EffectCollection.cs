@@ -10,9 +10,9 @@ namespace welviZo.Effects
 	{
 		protected Effect[] MyEffect;
 
-		public EffectCollection(params Effect[] Effect) : base(TimeSpan.FromSeconds(0))
+		public EffectCollection(params Effect[] effects) : base(TimeSpan.FromSeconds(0))
 		{
-			MyEffect = Effect;
+			MyEffect = effects;
 		}
 
 		public override bool IsEnd

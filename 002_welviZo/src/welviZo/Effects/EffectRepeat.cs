@@ -31,11 +31,11 @@ namespace welviZo.Effects
 			if (MyEffect.IsEnd)
 			{ 
 				//chal la correccion del tiempo
-				var sobrant = gameTime + MyEffect.Duration - MyEffect.Elapsed;
+				var leftover = gameTime + MyEffect.Duration - MyEffect.Elapsed;
 				// Initializing resets elapsed time so the child starts from the owner's current
 				// state.
 				MyEffect.InitializeTarget(Owner);
-				MyEffect.Step(sobrant);
+				MyEffect.Step(leftover);
 			}
 			base.Step(gameTime);
 		}

@@ -10,9 +10,9 @@ namespace welviZo.Effects
 	{
 		protected Effect[] MyEffect;
 
-		public Spawn(params Effect[] Effect)
+		public Spawn(params Effect[] effects)
 		{
-			MyEffect = Effect;
+			MyEffect = effects;
 		}
 
 		public override bool IsEnd
