@@ -246,8 +246,8 @@ namespace welviZo
             }
             else
             {
-                var currenScene = SceneList.SingleOrDefault(s => s.Name == scene.Name);
-                SceneList[SceneList.IndexOf(currenScene)] = scene;
+                var existingScene = SceneList.SingleOrDefault(s => s.Name == scene.Name);
+                SceneList[SceneList.IndexOf(existingScene)] = scene;
             }
             RunTheScene(scene.Name);
 
@@ -354,7 +354,7 @@ namespace welviZo
                 // by its enabled dialogs.
                 if (scene is Menu && scene.Enabled)
                 {
-                    (scene as Menu).OnBackPressed();
+                    scene.OnBackPressed();
                     foreach (var d in scene.Children.Where(s => s is Dialog && (s as Dialog).Enabled))
                     {
                         (d as Dialog).OnBackPressed();

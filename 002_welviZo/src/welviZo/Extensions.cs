@@ -92,30 +92,30 @@ namespace welviZo
             Vector2 fontSize = font.MeasureString(text);
 
             Vector2 origin = Vector2.Zero;
-            Vector2 sc = Vector2.One;
+            Vector2 drawScale = Vector2.One;
 
             // Truncation keeps cutting one character before the ellipsis until the text fits or
             // only one character plus "..." is left.
             if (width > -1)
             {
 
-                Vector2 fontS = font.MeasureString(text);
+                Vector2 truncatedSize = font.MeasureString(text);
 
-                if (fontS.X > width)
+                if (truncatedSize.X > width)
                 {
                     text += "...";
                     do
                     {
                         text = text.Substring(0, text.Length - 1 - 3) + "...";
-                        fontS = font.MeasureString(text);
+                        truncatedSize = font.MeasureString(text);
                     }
-                    while (text.Length > 4 && fontS.X > width);
-                    fontSize = fontS;
+                    while (text.Length > 4 && truncatedSize.X > width);
+                    fontSize = truncatedSize;
                 }
             }
 
             if (scale != null)
-                sc = scale.Value;
+                drawScale = scale.Value;
 
             if(align == FontAlign.Center)
             origin = new Vector2(fontSize.X / 2, fontSize.Y / 2);
@@ -129,7 +129,7 @@ namespace welviZo
                         origin = new Vector2((0), fontSize.Y / 2);
                     if (align == FontAlign.Right)
                         origin = new Vector2((fontSize.X), 0);
-                spriteBatch.DrawString(font, text, position, color, 0.0f, origin, sc, SpriteEffects.None, 0.0f);
+                spriteBatch.DrawString(font, text, position, color, 0.0f, origin, drawScale, SpriteEffects.None, 0.0f);
         }
     }
 }

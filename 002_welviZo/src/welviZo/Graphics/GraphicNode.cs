@@ -140,16 +140,16 @@ namespace welviZo.Graphics
         /// <summary>
         ///   Контроллируем состояние угла и положения 
         /// </summary>
-        /// <param name="children"> </param>
+        /// <param name="child"> </param>
         /// <param name="zOrder"> </param>
         /// <returns> </returns>
-        public override int AddChildAndControlByParent(Node children, bool zOrder = false)
+        public override int AddChildAndControlByParent(Node child, bool zOrder = false)
         {
             // Assumes the child is a GraphicNode; its rotation is stored on this parent, and its
             // origin is centred.
-            BaseRotation = (children as GraphicNode).Rotation;
-            (children as GraphicNode).SetCenterOrigin();
-            return base.AddChildAndControlByParent(children, zOrder);
+            BaseRotation = (child as GraphicNode).Rotation;
+            (child as GraphicNode).SetCenterOrigin();
+            return base.AddChildAndControlByParent(child, zOrder);
         }
     }
 }

@@ -33,12 +33,12 @@ namespace welviZo.Graphics
                     point.Y <= Math.Max(line.Start.Y, line.End.Y) &&
                     point.X <= Math.Max(line.Start.X, line.End.X))
                 {
-                    var a = line.Start.X +
+                    var crossingX = line.Start.X +
                             (point.Y - line.Start.Y)/
                             (line.End.Y - line.Start.Y)
                             *(line.End.X - line.Start.X);
 
-                    if (point.X <= a)
+                    if (point.X <= crossingX)
                     {
                         result = !result;
                     }

@@ -61,7 +61,7 @@ namespace welviZo.Graphics
                     Position + Offset,
                     BoundRectangle,
                     Color * Opacity,
-                    Convert.ToSingle(MathHelper.ToRadians(Rotation)),
+                    MathHelper.ToRadians(Rotation),
                     Origin,
                     Scale,
                     SpriteEffects,

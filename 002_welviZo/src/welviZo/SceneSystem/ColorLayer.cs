@@ -36,8 +36,8 @@ namespace welviZo.SceneSystem
         public override void Draw()
         {
             // Rotation is stored in degrees.
-            Director.SpriteBatch.Draw(_texture, Position, new Rectangle?(BoundRectangle),
-                Color * Opacity, Convert.ToSingle(MathHelper.ToRadians(Rotation)), Origin, Scale,
+            Director.SpriteBatch.Draw(_texture, Position, BoundRectangle,
+                Color * Opacity, MathHelper.ToRadians(Rotation), Origin, Scale,
                 SpriteEffects.None, 0);
             base.Draw();
         }

@@ -133,21 +133,21 @@ namespace welviZo.SceneSystem
         /// <summary>
         /// Add child
         /// </summary>
-        /// <param name="children"></param>
+        /// <param name="child"></param>
         /// <returns>Current count of child</returns>
-        public virtual int AddChild(Node children)
+        public virtual int AddChild(Node child)
         {
             // A null argument is ignored and the unchanged count is returned.
-            if (children != null)
+            if (child != null)
             {
                 // A node with a parent, this one too, is detached from it first, so it sits in
                 // only one parent's Children, once.
-                if(children.Parent != null)
+                if(child.Parent != null)
                 {
-                    children.RemoveFromParent();
+                    child.RemoveFromParent();
                 }
-                children.Parent = this;
-                this.Children.Add(children);
+                child.Parent = this;
+                this.Children.Add(child);
             }
 
             return this.Children.Count;
@@ -157,40 +157,40 @@ namespace welviZo.SceneSystem
         /// With zOrder true the child goes to the front, so it is updated and drawn before its
         /// siblings.
         /// </summary>
-        public virtual int AddChildAndControlByParent(Node children, bool zOrder = false)
+        public virtual int AddChildAndControlByParent(Node child, bool zOrder = false)
         {
-            if (children != null)
+            if (child != null)
             {
-                if (children.Parent != null)
+                if (child.Parent != null)
                 {
-                    children.RemoveFromParent();
+                    child.RemoveFromParent();
                 }
-                children.Parent = this;
-                children.ControlByParent = true;
+                child.Parent = this;
+                child.ControlByParent = true;
                 if(zOrder)
                 {
-                    this.Children.Insert(0, children);
+                    this.Children.Insert(0, child);
                 }else
                 {
-                    this.Children.Add(children);
+                    this.Children.Add(child);
                 }
             }
 
             return this.Children.Count;
         }
 
-        public virtual int AddChilds(params Node[] childrens)
+        public virtual int AddChilds(params Node[] children)
         {
-            foreach (var children in childrens)
+            foreach (var child in children)
             {
-                if (children != null)
+                if (child != null)
                 {
-                    if (children.Parent != null)
+                    if (child.Parent != null)
                     {
-                        children.RemoveFromParent();
+                        child.RemoveFromParent();
                     }
-                    children.Parent = this;
-                    this.Children.Add(children);
+                    child.Parent = this;
+                    this.Children.Add(child);
                 }
             }
             return this.Children.Count;
@@ -199,16 +199,16 @@ namespace welviZo.SceneSystem
         /// <summary>
         /// Front insertion: this child is updated and drawn first.
         /// </summary>
-        public virtual int AddChildZ(Node children)
+        public virtual int AddChildZ(Node child)
         {
-            if (children != null)
+            if (child != null)
             {
-                if (children.Parent != null)
+                if (child.Parent != null)
                 {
-                    children.RemoveFromParent();
+                    child.RemoveFromParent();
                 }
-                children.Parent = this;
-                this.Children.Insert(0, children);
+                child.Parent = this;
+                this.Children.Insert(0, child);
             }
 
             return this.Children.Count;
@@ -243,22 +243,22 @@ namespace welviZo.SceneSystem
             }
             return false;
         }
-        public bool RemoveChild(Node children)
+        public bool RemoveChild(Node child)
         {
             lock (this.Children)
             {
-                if (this.Children.Remove(children))
+                if (this.Children.Remove(child))
                 {
-                    ZOrderer.Remove(children);
-                    children.Parent = null;
+                    ZOrderer.Remove(child);
+                    child.Parent = null;
                     return true;
                 }
             }
             return false;
         }
-        public bool RemoveChildAtIndex(int indx)
+        public bool RemoveChildAtIndex(int index)
         {
-            return this.RemoveChild(this.GetChildAtIndex(indx));
+            return this.RemoveChild(this.GetChildAtIndex(index));
         }
         /// <summary>
         /// An out-of-range index rethrows ArgumentOutOfRangeException, so RemoveChildAtIndex throws

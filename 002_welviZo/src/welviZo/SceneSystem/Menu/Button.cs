@@ -27,7 +27,7 @@ namespace welviZo.SceneSystem.Menu
         public string OffTextureName;
         public Texture2D OnTexture;
         public Color GrayColor = new Color(64, 64, 64);
-        public Color BlackColor = new Color(0, 0, 0);
+        public Color BlackColor = Color.Black;
         public SpriteText Text;
         public Vector2 baseScale = Vector2.One;
         private readonly string font = GlobalSettings.DEFAULT_BUTTON_FONT;
@@ -195,17 +195,17 @@ namespace welviZo.SceneSystem.Menu
         {
             // OnTexture, when set, replaces the named texture, as a frame's texture does.
             // NonClickableNormal draws OffTextureName instead.
-            var a = OnTexture ?? SpriteFrame?.Texture ?? AssetsManager.Textures[Name];
+            var texture = OnTexture ?? SpriteFrame?.Texture ?? AssetsManager.Textures[Name];
             if (UseStandardColor)
             {
                 switch (this.State)
                 {
                     case ButtonStatus.Normal:
-                        Director.SpriteBatch.Draw(a,
+                        Director.SpriteBatch.Draw(texture,
                             Position,
                             TextureBound,
                             Color * Opacity,
-                            Convert.ToSingle(MathHelper.ToRadians(this.Rotation)),
+                            MathHelper.ToRadians(this.Rotation),
                             Origin,
                             Scale,
                             SpriteEffects,
@@ -218,7 +218,7 @@ namespace welviZo.SceneSystem.Menu
                             Position,
                             TextureBound,
                             Color * Opacity,
-                            Convert.ToSingle(MathHelper.ToRadians(this.Rotation)),
+                            MathHelper.ToRadians(this.Rotation),
                             Origin,
                             Scale,
                             SpriteEffects,
@@ -228,11 +228,11 @@ namespace welviZo.SceneSystem.Menu
                     case ButtonStatus.ClickableGray:
                     case ButtonStatus.NonClickableGray:
 
-                        Director.SpriteBatch.Draw(a,
+                        Director.SpriteBatch.Draw(texture,
                             Position,
                             TextureBound,
                             GrayColor * Opacity,
-                            Convert.ToSingle(MathHelper.ToRadians(this.Rotation)),
+                            MathHelper.ToRadians(this.Rotation),
                             Origin,
                             Scale,
                             SpriteEffects,
@@ -241,11 +241,11 @@ namespace welviZo.SceneSystem.Menu
 
                     case ButtonStatus.ClickableBlack:
                     case ButtonStatus.NonClickableBlack:
-                        Director.SpriteBatch.Draw(a,
+                        Director.SpriteBatch.Draw(texture,
                             Position,
                             TextureBound,
                             BlackColor * Opacity,
-                            Convert.ToSingle(MathHelper.ToRadians(this.Rotation)),
+                            MathHelper.ToRadians(this.Rotation),
                             Origin,
                             Scale,
                             SpriteEffects,

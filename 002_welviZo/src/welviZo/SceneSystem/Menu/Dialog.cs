@@ -17,7 +17,7 @@ namespace welviZo.SceneSystem.Menu
         /// <summary>
         /// One overlay is shared by all dialogs, and every Show or Leave resets its opacity.
         /// </summary>
-        public static ColorLayer FadeLayer = new ColorLayer("FadeOverlay", new Color(0, 0, 0), Director.VirtualWidth, Director.VirtualHeight);
+        public static ColorLayer FadeLayer = new ColorLayer("FadeOverlay", Color.Black, Director.VirtualWidth, Director.VirtualHeight);
 
         protected internal TransitionState TransitionState = TransitionState.Idle;
         private float currentTransitionTime;

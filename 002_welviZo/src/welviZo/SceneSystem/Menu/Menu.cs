@@ -20,7 +20,7 @@ namespace welviZo.SceneSystem.Menu
         /// recently started transition decides its opacity.
         /// </summary>
         public static ColorLayer FadeLayer =
-            new ColorLayer("FadeOverlay", new Color(0, 0, 0), Director.VirtualWidth, Director.VirtualHeight);
+            new ColorLayer("FadeOverlay", Color.Black, Director.VirtualWidth, Director.VirtualHeight);
 
         public int CenterX;
         public int CenterY;
@@ -86,17 +86,17 @@ namespace welviZo.SceneSystem.Menu
             {
                 for (var i = 0; i < Children.Count; i++)
                 {
-                    var group = Children[i];
+                    var child = Children[i];
                     // Dialogs are drawn only while focused and enabled. All other children are
                     // always drawn.
-                    if (group is Dialog)
+                    if (child is Dialog)
                     {
-                        var dialog = group as Dialog;
+                        var dialog = child as Dialog;
                         if (dialog.Focused && dialog.Enabled)
                             dialog.Draw();
                     }
                     else
-                        group.Draw();
+                        child.Draw();
                 }
             }
             // The overlay is drawn after the children so it covers them. It is drawn only while a

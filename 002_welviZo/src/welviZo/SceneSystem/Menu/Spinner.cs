@@ -95,12 +95,12 @@ namespace welviZo.SceneSystem.Menu
                     return;
                 // With no flick present this yields a default sample whose Delta is zero, so
                 // neither move runs.
-                var g = Director.Input.Gestures.FirstOrDefault(s => s.GestureType == GestureType.Flick);
+                var flick = Director.Input.Gestures.FirstOrDefault(s => s.GestureType == GestureType.Flick);
                 // A leftward flick moves to the next higher index, and a rightward one to the
                 // lower.
-                if (g.Delta.X < 0)
+                if (flick.Delta.X < 0)
                     MoveAllLeft();
-                if (g.Delta.X > 0)
+                if (flick.Delta.X > 0)
                     MoveAllRight();
             }
             else
@@ -127,9 +127,9 @@ namespace welviZo.SceneSystem.Menu
             base.Update(gameTime);
         }
 
-        public void AddItem(SpinnerItem asset)
+        public void AddItem(SpinnerItem item)
         {
-            SpinnerItems.Add(asset);
+            SpinnerItems.Add(item);
             // OnIndexChange indexes SpinnerItems[CurrentIndex], so CurrentIndex must already be
             // valid when an item is added.
             MaxIndex = SpinnerItems.Count;
