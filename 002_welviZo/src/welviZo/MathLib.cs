@@ -29,7 +29,7 @@ namespace welviZo
 		/// </summary>
 		public static Vector2 LinearInterpolate(Vector2 a, Vector2 b, double t)
 		{
-			return new Vector2((float) LinearInterpolate(a.X, b.X, t), (float) LinearInterpolate(a.Y, b.Y, t));
+			return new Vector2(LinearInterpolate(a.X, b.X, t), LinearInterpolate(a.Y, b.Y, t));
 		}
 		
 		/// <summary>
@@ -37,8 +37,8 @@ namespace welviZo
 		/// </summary>
 		public static Vector4 LinearInterpolate(Vector4 a, Vector4 b, double t)
 		{
-			return new Vector4((float) LinearInterpolate(a.X, b.X, t), (float) LinearInterpolate(a.Y, b.Y, t),
-				(float) LinearInterpolate(a.Z, b.Z, t), (float) LinearInterpolate(a.W, b.W, t));
+			return new Vector4(LinearInterpolate(a.X, b.X, t), LinearInterpolate(a.Y, b.Y, t),
+				LinearInterpolate(a.Z, b.Z, t), LinearInterpolate(a.W, b.W, t));
 		}
 		
 		/// <summary>

@@ -251,19 +251,19 @@ namespace welviZo.Audio
         }
 
 
-        private void Play(SoundEffectInstance SoundEffectInstance, float Volume, float Pan, float Pitch, bool looped)
+        private void Play(SoundEffectInstance instance, float Volume, float Pan, float Pitch, bool looped)
         {
             // asigns parameters.
-            SoundEffectInstance.Volume = Volume;
-            SoundEffectInstance.Pan = Pan;
-            SoundEffectInstance.Pitch = Pitch;
+            instance.Volume = Volume;
+            instance.Pan = Pan;
+            instance.Pitch = Pitch;
             // IsLooped is written only when it differs, which avoids touching it on a reused
             // instance where it already matches.
-            if (SoundEffectInstance.IsLooped != looped)
+            if (instance.IsLooped != looped)
             {
-                SoundEffectInstance.IsLooped = looped;
+                instance.IsLooped = looped;
             }
-            SoundEffectInstance.Play();
+            instance.Play();
         }
     }
 }

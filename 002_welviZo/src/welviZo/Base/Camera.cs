@@ -238,25 +238,25 @@ namespace welviZo.Base
 			_elapsed = 0;
 			_shakeTime = shakeTime;
 			// Keeps the position at shake start.
-			_tmpPosition = Position;
+			_positionBeforeShake = Position;
 		}
 
 		/// <summary>
 		/// Method for update the information in it
 		/// </summary>
-		/// <param name="e">GameTime of application</param>
-		public void Update(GameTime e)
+		/// <param name="gameTime">GameTime of application</param>
+		public void Update(GameTime gameTime)
 		{
 			if (_shake)
 			{
 				// Shake timer in seconds, from frame time.
-				_elapsed += (float)e.ElapsedGameTime.TotalSeconds;
+				_elapsed += (float)gameTime.ElapsedGameTime.TotalSeconds;
 
 				if (_elapsed > _shakeTime)
 				{
 					_shake = false;
 					// Back to the position the shake started from.
-					Position = _tmpPosition;
+					Position = _positionBeforeShake;
 				}
 			}
 		}
@@ -313,7 +313,7 @@ namespace welviZo.Base
 		/// The shake lasts one second by default until ShackeCamera sets it.
 		/// </summary>
 		private float _shakeTime = 1;
-		private Vector2 _tmpPosition;
+		private Vector2 _positionBeforeShake;
 		#endregion
 	}
 }

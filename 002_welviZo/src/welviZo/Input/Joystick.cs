@@ -144,30 +144,30 @@ namespace welviZo.Input
         /// </summary>
         public static float AngleRAD(Vector2 p1, Vector2 p2)
         {
-            var a = p2.X - p1.X;
-            var b = p2.Y - p1.Y;
+            var dx = p2.X - p1.X;
+            var dy = p2.Y - p1.Y;
             var pi = (float) Math.PI;
 
-            if (a == 0)
+            if (dx == 0)
             {
-                if (b == 0) return 0f;
-                return b > 0 ? pi/2 : pi*3/2;
+                if (dy == 0) return 0f;
+                return dy > 0 ? pi/2 : pi*3/2;
             }
 
-            if (b == 0)
+            if (dy == 0)
             {
-                return a > 0 ? 0 : pi;
+                return dx > 0 ? 0 : pi;
             }
 
             // Atan only covers (-π/2, π/2), so the left half-plane is shifted by π.
-            if (a < 0)
-                return (float) Math.Atan(b/a) + pi;
+            if (dx < 0)
+                return (float) Math.Atan(dy/dx) + pi;
 
             // Lower-right quadrant would be negative; adding 2π keeps the result non-negative.
-            if (b < 0)
-                return (float) Math.Atan(b/a) + 2*pi;
+            if (dy < 0)
+                return (float) Math.Atan(dy/dx) + 2*pi;
 
-            return (float) Math.Atan(b/a);
+            return (float) Math.Atan(dy/dx);
         }
 
         /// <summary>

@@ -198,25 +198,25 @@ namespace welviZo.Input
 		/// </summary>
 		public TouchCollection GetTouchCollection(Vector2 scale)
 		{
-			var toScale = new List<TouchLocation>();
+			var scaled = new List<TouchLocation>();
 			for (var i = 0; i < touchCollection.Count; ++i)
 			{
 				TouchLocation previousLocation;
-				var lastResult = touchCollection[i].TryGetPreviousLocation(out previousLocation);
+				var hasPrevious = touchCollection[i].TryGetPreviousLocation(out previousLocation);
 				var previous = previousLocation.Position;
 				var position = new Vector2(touchCollection[i].Position.X / scale.X,
 					touchCollection[i].Position.Y / scale.Y);
-				if (lastResult)
+				if (hasPrevious)
 				{
 					previous = new Vector2(previous.X / scale.X, previous.Y / scale.Y);
 				}
-				toScale.Add(new TouchLocation(touchCollection[i].Id,
+				scaled.Add(new TouchLocation(touchCollection[i].Id,
 					touchCollection[i].State,
-					position, lastResult ? previousLocation.State : TouchLocationState.Invalid,
-					lastResult ? previous : Vector2.Zero));
+					position, hasPrevious ? previousLocation.State : TouchLocationState.Invalid,
+					hasPrevious ? previous : Vector2.Zero));
 			}
 
-			return new TouchCollection(toScale.ToArray());
+			return new TouchCollection(scaled.ToArray());
 		}
     }
 }

@@ -124,13 +124,13 @@ namespace welviZo.Input
                 // frame.
                 while (TouchPanel.IsGestureAvailable)
                 {
-                    var tapGesture = TouchPanel.ReadGesture();
-                    if (tapGesture.GestureType == GestureType.Tap)
+                    var gesture = TouchPanel.ReadGesture();
+                    if (gesture.GestureType == GestureType.Tap)
                     {
-                        m_TouchPosition = tapGesture.Position;
+                        m_TouchPosition = gesture.Position;
                         ScreenTapped = true;
                     }
-                    if (tapGesture.GestureType == GestureType.DoubleTap)
+                    if (gesture.GestureType == GestureType.DoubleTap)
                     {
                         DoubleTap = true;
                     }

@@ -53,12 +53,12 @@ namespace welviZo.Network
                 FileSystem.ReadTextFromFile(GlobalSettings.OFFLINE_ADS_ADRESS));
             foreach (var ad in _offlineAdGames)
             {
-                var name = ad.ImageAdress;
+                var imageAddress = ad.ImageAdress;
                 // Textures are keyed by image address, so a repeated address is loaded once.
-                if (!AdsTextures.ContainsKey(name))
+                if (!AdsTextures.ContainsKey(imageAddress))
                 {
-                    AssetsManager.AddTexture(name);
-                    AdsTextures.Add(name, AssetsManager.Textures[name]);
+                    AssetsManager.AddTexture(imageAddress);
+                    AdsTextures.Add(imageAddress, AssetsManager.Textures[imageAddress]);
                 }
             }
         }
@@ -73,14 +73,14 @@ namespace welviZo.Network
                 int index = 0;
                 foreach (var ad in _onlineAdGames)
                 {
-                    var imageCallback = ad.ImageAdress;
-                    ImageDownload.GetImageFromURL(Director.GraphicsDevice, imageCallback, ((s, e) =>
+                    var imageAddress = ad.ImageAdress;
+                    ImageDownload.GetImageFromURL(Director.GraphicsDevice, imageAddress, ((s, e) =>
                     {
                         if (e == null)
                         {
-                            if (!AdsTextures.ContainsKey(imageCallback))
+                            if (!AdsTextures.ContainsKey(imageAddress))
                             {
-                                AdsTextures.Add(imageCallback, s);
+                                AdsTextures.Add(imageAddress, s);
                                 if (++index == _onlineAdGames.Count)
                                     onlineInit = true;
                             }

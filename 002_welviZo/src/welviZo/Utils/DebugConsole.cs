@@ -70,9 +70,9 @@ namespace welviZo.Utils
             {
                 // Lines are drawn at half scale, 10 pixels apart, starting 15 below Position.
                 int y = 15;
-                foreach (var con in Console)
+                foreach (var line in Console)
                 {
-                    Director.SpriteBatch.DrawString(Font, con.Text, new Vector2(Position.X, Position.Y + (y)), con.Color, 0,
+                    Director.SpriteBatch.DrawString(Font, line.Text, new Vector2(Position.X, Position.Y + (y)), line.Color, 0,
                                                        Vector2.Zero, 0.5f, SpriteEffects.None, 0);
                     y += 10;
 

@@ -16,10 +16,10 @@ namespace welviZo.Utils
 
         /// <summary>
         /// Every line keeps a trailing space, and the fit test leaves out the new word's space.
-        /// With Length 100, space 5 and words 40 wide, two words fit (width 90) and the third
+        /// With maxWidth 100, space 5 and words 40 wide, two words fit (width 90) and the third
         /// starts a new line.
         /// </summary>
-        public static string[] WrapText(SpriteFont font, string text, float Length)
+        public static string[] WrapText(SpriteFont font, string text, float maxWidth)
         {
             //wrap text
             string[] Words = text.Split(' ');
@@ -38,7 +38,7 @@ namespace welviZo.Utils
             {
                 Vector2 Size = font.MeasureString(Word);
 
-                if (width + Size.X < Length)
+                if (width + Size.X < maxWidth)
                 {
                     lines[index] += Word + " ";
                     width += Size.X + SpaceWidth;

@@ -8,7 +8,7 @@ namespace welviZo.Utils
         /// <summary>
         /// One shared System.Random, which is not thread-safe, so call these from one thread.
         /// </summary>
-        static Random randomSeed = new Random();
+        static Random random = new Random();
 
         public static string RandomString(int size, bool lowerCase)
         {
@@ -20,30 +20,30 @@ namespace welviZo.Utils
             for (var i = 0; i < size; i++)
             {
                  
-                builder.Append((char)(26 * randomSeed.NextDouble() + startIndex));
+                builder.Append((char)(26 * random.NextDouble() + startIndex));
             }
             return builder.ToString();
         }
 
         public static int RandomIntNumber(int Minimal, int Maximal) { 
             // Maximal is exclusive; a Minimal greater than Maximal throws.
-            return randomSeed.Next(Minimal, Maximal);
+            return random.Next(Minimal, Maximal);
         }
 
         public static bool RandomBool() {
            
-            return (randomSeed.NextDouble() > 0.5);
+            return (random.NextDouble() > 0.5);
         }
 
         public static Color RandomColor() {
             // Each channel is 0..255; alpha stays opaque.
-            return new Color(randomSeed.Next(256), randomSeed.Next(256), randomSeed.Next(256));
+            return new Color(random.Next(256), random.Next(256), random.Next(256));
         }
 
         private static Random GenerateNewRandomGenerator()
         {
-            randomSeed = new Random((int)DateTime.Now.Ticks);
-            return randomSeed;
+            random = new Random((int)DateTime.Now.Ticks);
+            return random;
         }
 
         #region GetRandom
@@ -51,18 +51,18 @@ namespace welviZo.Utils
         public static byte GetRandomByte(byte min, byte max)
         {
             // max is exclusive, so max itself never comes back.
-            return (byte)randomSeed.Next(min, max);
+            return (byte)random.Next(min, max);
         }
 
         public static double GetRandomDouble(double min, double max)
         {
             // Result lies in [min, max).
-            return randomSeed.NextDouble() * (max - min) + min;
+            return random.NextDouble() * (max - min) + min;
         }
 
         public static float GetRandomFloat(float min, float max)
         {
-            return  (float)randomSeed.NextDouble() * (max - min) + min;
+            return  (float)random.NextDouble() * (max - min) + min;
         }
 
         public static Vector2 GetRandomVector2(float min, float max)

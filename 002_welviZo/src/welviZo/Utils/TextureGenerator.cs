@@ -58,8 +58,8 @@ namespace welviZo.Utils
                 return GenerateRectangle(1, 1, color, boarderColor, boarderWidth, alpha, boarderAlpha);
 
             // Alpha arguments are expected in 0..1 and replace the colors' own alpha.
-            Color temp1 = new Color(color.R, color.G, color.B, (byte)(255 * alpha));
-            Color temp2 = new Color(boarderColor.R, boarderColor.G, boarderColor.B, (byte)(255 * boarderAlpha));
+            Color fillColor = new Color(color.R, color.G, color.B, (byte)(255 * alpha));
+            Color borderColor = new Color(boarderColor.R, boarderColor.G, boarderColor.B, (byte)(255 * boarderAlpha));
 
             texture = new Texture2D(graphics, width, height, false, SurfaceFormat.Color);
 
@@ -72,9 +72,9 @@ namespace welviZo.Utils
                 for (int h = 0; h < texture.Height; h++)
                 {
                     if (w < boarderWidth || w >= texture.Width - boarderWidth && w <= texture.Width || h < boarderWidth || h >= texture.Height - boarderWidth && h <= texture.Height)
-                        data[w + h * width] = temp2;
+                        data[w + h * width] = borderColor;
                     else
-                        data[w + h * width] = temp1;
+                        data[w + h * width] = fillColor;
                 }
             }
 
@@ -127,13 +127,13 @@ namespace welviZo.Utils
                     y++;
                 x = i % diameter;
 
-                Vector2 distance = new Vector2(x, y) - Center;
-                var diff = distance.Length();
+                Vector2 offset = new Vector2(x, y) - Center;
+                var distance = offset.Length();
                 // Beyond the radius is transparent; the outermost boarderWidth pixels inside it
                 // form the border.
-                if (diff > radius)
+                if (distance > radius)
                     data[i] = Color.Transparent;
-                else if (diff > radius - boarderWidth)
+                else if (distance > radius - boarderWidth)
                 {
                     data[i] = new Color(boarderColor.R, boarderColor.G, boarderColor.B, (byte)(255 * boarderAlpha));
                 }
@@ -208,20 +208,20 @@ namespace welviZo.Utils
                  SpriteEffects.None, 0);
         }
 
-        private static Texture2D rect;
+        private static Texture2D rectangleTexture;
 
         /// <summary>
         /// Tints a lazily created 1x1 white texture stretched over coords.
         /// </summary>
         public static void DrawRectangle(SpriteBatch spriteBatch, Rectangle coords, Color color)
         {
-            if (rect == null)
+            if (rectangleTexture == null)
             {
-                rect = new Texture2D(graphics, 1, 1);
-                rect.SetData(new Color[] { Color.White }); // so that we can draw whatever color we want on top of it
+                rectangleTexture = new Texture2D(graphics, 1, 1);
+                rectangleTexture.SetData(new Color[] { Color.White }); // so that we can draw whatever color we want on top of it
 
             }
-            spriteBatch.Draw(rect, coords, color);
+            spriteBatch.Draw(rectangleTexture, coords, color);
         }
     }
 }
