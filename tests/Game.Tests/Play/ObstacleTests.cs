@@ -43,7 +43,7 @@ namespace Game.Tests.Play
         public void BlockOnItsNodeConnectsTheLaserAndStandingOnTheSwitchOpensTheGate()
         {
             using var l = new PlayLevel(f, 13);
-            LaserGate gate = l.Child<ObstacleManager>().Laser.Single();
+            LaserGate gate = l.Child<ObstacleManager>().LaserGates.Single();
             Obstacle block = l.Child<ObstacleManager>().Obstacles.Single();
             Assert.False(gate.IsConnected);
             l.Press(block.Position);

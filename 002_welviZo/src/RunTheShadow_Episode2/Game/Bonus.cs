@@ -14,7 +14,7 @@ namespace RunTheShadow_Episode2.Game
     /// </summary>
     public class Bonus : NamedSprite
     {
-        bool consumable;
+        bool consumed;
         public Bonus(string name) : base(name, true)
         {
 
@@ -23,14 +23,14 @@ namespace RunTheShadow_Episode2.Game
         public override void Update(GameTime gameTime)
         {
             // After collection the star keeps fading but no longer moves or counts again.
-            if (!consumable)
+            if (!consumed)
             {
 
-                float d = Vector2.Distance(Position, ModelUI.Instance.Player.Position);
+                float distanceToPlayer = Vector2.Distance(Position, ModelUI.Instance.Player.Position);
 
-                if (d < 64)
+                if (distanceToPlayer < 64)
                 {
-                    if (d<16)
+                    if (distanceToPlayer<16)
                     {
                         // The FadeOut check keeps a star from being collected twice while its fade
                         // is still running.
@@ -43,7 +43,7 @@ namespace RunTheShadow_Episode2.Game
 
                             Actions.Add(collection);
 
-                            consumable = true;
+                            consumed = true;
                             AudioManager.Instance.PlayFX("sound/button2", 0.2f);
 
 							ModelUI.Instance.ConsumeStar();

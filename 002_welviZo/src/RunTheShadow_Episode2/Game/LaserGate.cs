@@ -236,13 +236,13 @@ namespace RunTheShadow_Episode2.Game
             gate.Orientation = new Dictionary<NamedSprite, SquareOrientation>();
             for (int i = 0; i < laserData.SquareNodes.Count; i++)
             {
-                Vector2 vector = laserData.SquareNodes[i].ToVector();
+                Vector2 nodePosition = laserData.SquareNodes[i].ToVector();
                 NamedSprite nodeSprite = new NamedSprite(nodeName, true)
                 {
-                    Position = vector
+                    Position = nodePosition
                 };
                 nodeSprite.SetAnchorPoint(AnchorPoint.Center);
-                Point point = vector.ToPoint();
+                Point point = nodePosition.ToPoint();
                 // Nodes with no orientation are visible from the start and need no block.
                 if (laserData.SquareNodes[i].Orientation != SquareOrientation.None)
                 {

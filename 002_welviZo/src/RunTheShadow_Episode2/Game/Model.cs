@@ -246,7 +246,7 @@ namespace RunTheShadow_Episode2.Game
             Player.ResetPath();
             AddChild(Player);
 
-            #region Level 12
+            #region Level 39
             // For these level numbers extra watch towers are added to CurrentLevel.EnemyDatas on
             // every load. The list belongs to the shared level data, so it is not rebuilt here.
             if (gartaZaSettings.Instance.CurrentLevel == 39)
@@ -266,7 +266,7 @@ namespace RunTheShadow_Episode2.Game
             }
             #endregion
 
-            #region Level 30
+            #region Level 40
             else if (gartaZaSettings.Instance.CurrentLevel == 40)
             {
                 for (int i = 0; i < 2; i++)
@@ -361,8 +361,7 @@ namespace RunTheShadow_Episode2.Game
 
             foreach (var item in CurrentLevel.StaticLightVertices)
             {
-                StaticConvexHull con = new StaticConvexHull("Convex", item);
-                LightManager.ConvexHulls.Add(con);
+                LightManager.ConvexHulls.Add(new StaticConvexHull("Convex", item));
             }
 
             foreach (var item in CurrentLevel.LaserGates)
@@ -453,7 +452,7 @@ namespace RunTheShadow_Episode2.Game
                 }
                 if (fixtureB.Body.IsStatic)
                 {
-                    if (!ObstacleManager.Laser.Any(s => s.DuringSwitch))
+                    if (!ObstacleManager.LaserGates.Any(s => s.DuringSwitch))
                     {
                         Player.ResetPath();
                         EnemyManager.SeekPlayer();
@@ -721,8 +720,7 @@ namespace RunTheShadow_Episode2.Game
                 speedArrow.Actions.Add(new FadeTo(1, 1));
                 speedArrow.Position = lastPoint;
                 speedArrow.Rotation = angle;
-                // The color line below overwrites this one; the integer division here gives 0
-                // until the count reaches PathLength.
+                // The color line below overwrites this one.
                 speedArrow.Color = Color.Lerp(Color.White, Color.Salmon, Player.SplinePath.ControlPoint.Count / gartaZaSettings.Instance.PathLength);
                 speedArrow.Color = ModelUI.Instance.LineColor;
             }
@@ -824,13 +822,13 @@ namespace RunTheShadow_Episode2.Game
         {
             // DisplayScore keeps the value currently shown by the UI, so the HUD can count from it
             // toward the new CurrentScore.
-            DisplayScore = (int)ModelUI.Instance.CurrentScore;
+            DisplayScore = ModelUI.Instance.CurrentScore;
             CurrentScore += addScore;
         }
 
         public void DeleteScore(int deleteScore)
         {
-            DisplayScore = (int)ModelUI.Instance.CurrentScore;
+            DisplayScore = ModelUI.Instance.CurrentScore;
             // The penalty is clamped to what is left: 1000 minus a hit of 1500 gives 0, never a
             // negative score.
             CurrentScore -= MathHelper.Clamp(deleteScore, 0, CurrentScore);
@@ -951,24 +949,24 @@ namespace RunTheShadow_Episode2.Game
             Point point = new Point(0, 0);
             // A fixed 50x30 grid; each node lies at (x, y) times CellHeight. A node counts as a
             // static wall when its point is inside any body in the world.
-            MyPathNode[,] array = new MyPathNode[50, 30];
+            MyPathNode[,] grid = new MyPathNode[50, 30];
             for (int x = 0; x < 50; x++)
             {
                 for (int y = 0; y < 30; y++)
                 {
-                    array[x, y] = new MyPathNode
+                    grid[x, y] = new MyPathNode
                     {
                         IsWall = false,
                         X = x * Variables.CellHeight + point.X,
                         Y = y * Variables.CellHeight + point.Y
                     };
-                    if (World.TestPoint(ConvertUnits.ToSimUnits(array[x, y].ToPosition())) != null)
+                    if (World.TestPoint(ConvertUnits.ToSimUnits(grid[x, y].ToPosition())) != null)
                     {
-                        array[x, y].IsWall = array[x, y].IsStaticWall = true;
+                        grid[x, y].IsWall = grid[x, y].IsStaticWall = true;
                     } 
                 }
             }
-            return array;
+            return grid;
         }
 
         /// <summary>
@@ -1064,13 +1062,13 @@ namespace RunTheShadow_Episode2.Game
             // Only switched gates are written, and only their OrigPosition, which is all
             // LoadSettings uses to find and switch them.
             List<ChildProxy> laser = new List<ChildProxy>();
-            foreach (LaserGate obstacle in ObstacleManager.Laser)
+            foreach (LaserGate laserGate in ObstacleManager.LaserGates)
             {
-                if (obstacle.Switched)
+                if (laserGate.Switched)
                 {
                     ChildProxy proxy = new ChildProxy
                     {
-                        OrigPosition = obstacle.OrigPosition
+                        OrigPosition = laserGate.OrigPosition
                     };
                     laser.Add(proxy);
                 }
@@ -1154,11 +1152,11 @@ namespace RunTheShadow_Episode2.Game
                 {
                     // Only switched gates were saved, so each match is turned on again; gates not
                     // listed keep the state LoadLevel gave them.
-                    LaserGate obstacle = ObstacleManager.Children.Where(s => s is LaserGate).Cast<LaserGate>().ToList().SingleOrDefault(s => s.OrigPosition == obs.OrigPosition);
-                    if (obstacle != null)
+                    LaserGate laserGate = ObstacleManager.Children.Where(s => s is LaserGate).Cast<LaserGate>().ToList().SingleOrDefault(s => s.OrigPosition == obs.OrigPosition);
+                    if (laserGate != null)
                     {
-                        obstacle.Switched = true;
-                        obstacle.SwitchOn();
+                        laserGate.Switched = true;
+                        laserGate.SwitchOn();
                     }
                 }
                 #endregion

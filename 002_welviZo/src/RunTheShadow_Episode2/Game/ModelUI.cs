@@ -154,8 +154,6 @@ namespace RunTheShadow_Episode2.Game
                 Color color = LineColor * .5f;
                 if (i > gartaZaSettings.Instance.PathLength - 10)
                 {
-                    // Integer division if PathLength is an integer, so procent is 0 for every
-                    // index below PathLength.
                     float procent = i / gartaZaSettings.Instance.PathLength;
                     color = Color.Lerp(Color.White * .5f, Color.Salmon, procent);
                 }
@@ -207,7 +205,7 @@ but not write anywhere else.* We then call RenderLight on each light, which mult
             // The dark grey clear is the ambient light left in places no light reaches.
             Director.GraphicsDevice.Clear(new Color(12, 12, 12, 255));
 
-            foreach (LightSource lighs in LightManager.LightSources.Where(s => s.Visible))
+            foreach (LightSource light in LightManager.LightSources.Where(s => s.Visible))
             {
                 // Alpha is reset to 1 before each light so shadows from one light do not block
                 // another.
@@ -218,13 +216,13 @@ but not write anywhere else.* We then call RenderLight on each light, which mult
                 foreach (StaticConvexHull convex in LightManager.ConvexHulls)
                 {
                     // Each hull writes zero alpha where it hides this light.
-                    convex.DrawShadows(lighs);
+                    convex.DrawShadows(light);
                 }
 
                 Director.SpriteBatch.Begin(SpriteSortMode.Immediate,
                           MultiplyWithAlpha, null, null, null, null,
                           null);
-                lighs.RenderLight();
+                light.RenderLight();
                 Director.SpriteBatch.End();
             }
 

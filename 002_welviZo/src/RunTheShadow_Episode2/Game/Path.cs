@@ -46,14 +46,14 @@ namespace RunTheShadow_Episode2.Game
             }
         }
 
-        public void SetWaypoint(List<Vector2> waypoint)
+        public void SetWaypoint(List<Vector2> waypoints)
         {
             Waypoints.Clear();
             // Next resets so it never points past the new, possibly shorter, list.
             Next = 0;
-            foreach (Vector2 vector2 in waypoint)
+            foreach (Vector2 waypoint in waypoints)
             {
-                Waypoints.Add(vector2);
+                Waypoints.Add(waypoint);
             }
         }
     }

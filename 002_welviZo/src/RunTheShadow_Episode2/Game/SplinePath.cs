@@ -78,38 +78,38 @@ namespace RunTheShadow_Episode2.Game
             float g = (rdist - Lengths[index])/d;
             // Neighbour indices wrap modulo the number of path points, so the first and last
             // segments borrow points from the other end of the path.
-            int i_my = (index - 1 + points)%points;
-            int i_mx = index;
-            int i_px = (index + 1 + points)%points;
-            int i_ppx = (index + 2 + points)%points;
+            int previousIndex = (index - 1 + points)%points;
+            int nextIndex = (index + 1 + points)%points;
+            int afterNextIndex = (index + 2 + points)%points;
 
-            return Vector2.CatmullRom(Path[i_my], Path[i_mx], Path[i_px], Path[i_ppx], g);
+            return Vector2.CatmullRom(Path[previousIndex], Path[index], Path[nextIndex], Path[afterNextIndex], g);
         }
 
         /// <summary>
         /// For each segment between the second and the third-to-last control point, step is divided
         /// by the length of the curve's tangent at v, so samples lie about step units apart.
         /// </summary>
-        public void CreatePath(int step, Vector2[] catmullDefinitions)
+        public void CreatePath(int step, Vector2[] controlPoints)
         {
             Path = new List<Vector2>();
-            for (int i = 1; i < catmullDefinitions.Length - 2; i++)
+            for (int i = 1; i < controlPoints.Length - 2; i++)
             {
                 float v = 0f;
                 while (v <= 1f)
                 {
-                    var first = catmullDefinitions[i - 1];
-                    var second = catmullDefinitions[i];
-                    var third = catmullDefinitions[i + 1];
-                    var fourth = catmullDefinitions[i + 2];
-                    Vector2 punkt;
-                    Vector2.CatmullRom(ref first, ref second, ref third, ref fourth, v, out punkt);
-                    Path.Add(punkt);
+                    var first = controlPoints[i - 1];
+                    var second = controlPoints[i];
+                    var third = controlPoints[i + 1];
+                    var fourth = controlPoints[i + 2];
+                    Vector2 point;
+                    Vector2.CatmullRom(ref first, ref second, ref third, ref fourth, v, out point);
+                    Path.Add(point);
                     // The tangent's length turns the step in units into a step in v.
                     Vector2 derivative = Derviative(first, second, third, fourth, v);
-                    float lg = (float) Math.Sqrt(derivative.X*derivative.X + derivative.Y*derivative.Y);
-                    // A zero lg gives an infinite increment and ends the segment after one sample.
-                    v += step/lg;
+                    float tangentLength = (float) Math.Sqrt(derivative.X*derivative.X + derivative.Y*derivative.Y);
+                    // A zero tangentLength gives an infinite increment and ends the segment after one
+                    // sample.
+                    v += step/tangentLength;
                 }
             }
         }
@@ -118,25 +118,25 @@ namespace RunTheShadow_Episode2.Game
         /// Same sampling as CreatePath, but it returns a new list and leaves any instance state
         /// untouched.
         /// </summary>
-        public static List<Vector2> CreateWorldPath(int step, Vector2[] catmullDefinitions)
+        public static List<Vector2> CreateWorldPath(int step, Vector2[] controlPoints)
         {
             List<Vector2> points = new List<Vector2>();
 
-            for (int i = 1; i < catmullDefinitions.Length - 2; i++)
+            for (int i = 1; i < controlPoints.Length - 2; i++)
             {
                 float v = 0f;
                 while (v <= 1f)
                 {
-                    var first = catmullDefinitions[i - 1];
-                    var second = catmullDefinitions[i];
-                    var third = catmullDefinitions[i + 1];
-                    var fourth = catmullDefinitions[i + 2];
-                    Vector2 punkt;
-                    Vector2.CatmullRom(ref first, ref second, ref third, ref fourth, v, out punkt);
-                    points.Add(punkt);
+                    var first = controlPoints[i - 1];
+                    var second = controlPoints[i];
+                    var third = controlPoints[i + 1];
+                    var fourth = controlPoints[i + 2];
+                    Vector2 point;
+                    Vector2.CatmullRom(ref first, ref second, ref third, ref fourth, v, out point);
+                    points.Add(point);
                     Vector2 derivative = Derviative(first, second, third, fourth, v);
-                    float lg = (float) Math.Sqrt(derivative.X*derivative.X + derivative.Y*derivative.Y);
-                    v += step/lg;
+                    float tangentLength = (float) Math.Sqrt(derivative.X*derivative.X + derivative.Y*derivative.Y);
+                    v += step/tangentLength;
                 }
             }
 
@@ -148,7 +148,7 @@ namespace RunTheShadow_Episode2.Game
         /// </summary>
         public static Vector2 Derviative(Vector2 p0, Vector2 p1, Vector2 p2, Vector2 p3, float t)
         {
-            var vector = new Vector2
+            return new Vector2
                          {
                              X =
                                  (float)
@@ -161,7 +161,6 @@ namespace RunTheShadow_Episode2.Game
                                   (-p0.Y + p2.Y + 2*(2*p0.Y - 5*p1.Y + 4*p2.Y - p3.Y)*t +
                                    3*(-p0.Y + 3*p1.Y - 3*p2.Y + p3.Y)*t*t))
                          };
-            return vector;
         }
     }
 }

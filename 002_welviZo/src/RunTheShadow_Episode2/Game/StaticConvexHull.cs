@@ -84,23 +84,22 @@ namespace RunTheShadow_Episode2.Game
 			int lastIndex = 0;
 			for (int i = 0; i < primitiveCount; i++)
 			{
-				int index = i;
 				int nextIndex = (i + 1) % primitiveCount;
 				// The switches between front and back facing mark the two silhouette vertices
 				// where the shadow starts and ends.
-				if (backFacing[index] && !backFacing[nextIndex])
+				if (backFacing[i] && !backFacing[nextIndex])
 					lastIndex = nextIndex;
-				if (!backFacing[index] && backFacing[nextIndex])
+				if (!backFacing[i] && backFacing[nextIndex])
 					firstIndex = nextIndex;
 			}
-			int shadowVertices;
+			int shadowVertexCount;
 			if (lastIndex > firstIndex)
-				shadowVertices = lastIndex - firstIndex + 1;
+				shadowVertexCount = lastIndex - firstIndex + 1;
 			else
-				shadowVertices = primitiveCount + 1 - firstIndex + lastIndex;
-			this.shadowVertices = new VertexPositionColor[shadowVertices * 2];
+				shadowVertexCount = primitiveCount + 1 - firstIndex + lastIndex;
+			this.shadowVertices = new VertexPositionColor[shadowVertexCount * 2];
 			int currentIndex = firstIndex;
-			for (int i = 0; i != shadowVertices * 2; i += 2)
+			for (int i = 0; i != shadowVertexCount * 2; i += 2)
 			{
 				Vector3 v1 = (new Vector3(Vertices[currentIndex].X, Vertices[currentIndex].Y, 0) + new Vector3(Position - Offset, 0));
 				this.shadowVertices[i] = new VertexPositionColor();
@@ -118,7 +117,7 @@ namespace RunTheShadow_Episode2.Game
 
 			drawingEffect.CurrentTechnique.Passes[0].Apply();
 			// Each strip with n vertex pairs gives 2n minus 2 triangles.
-			Director.GraphicsDevice.DrawUserPrimitives(PrimitiveType.TriangleStrip, this.shadowVertices, 0, (shadowVertices * 2)-2);
+			Director.GraphicsDevice.DrawUserPrimitives(PrimitiveType.TriangleStrip, this.shadowVertices, 0, (shadowVertexCount * 2)-2);
 		}
 	}
 }

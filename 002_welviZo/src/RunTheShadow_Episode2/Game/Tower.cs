@@ -63,16 +63,16 @@ namespace RunTheShadow_Episode2.Game
         /// </summary>
         public bool RaycastTest()
         {
-            Vector2 point1 = VectorExtensions.AngleToVector(Body.Rotation, EnemyData.Range, Position);
-            Vector2 point2 = Body.Position;
+            Vector2 rayEnd = VectorExtensions.AngleToVector(Body.Rotation, EnemyData.Range, Position);
+            Vector2 rayStart = Body.Position;
 
             // Only the far end needs converting; Body.Position is already in simulation units.
-            point1 = ConvertUnits.ToSimUnits(point1);
+            rayEnd = ConvertUnits.ToSimUnits(rayEnd);
 
             bool canAtack = false;
 
             float distance = float.MaxValue;
-            Vector2.Distance(ref point1, ref point2, out distance);
+            Vector2.Distance(ref rayEnd, ref rayStart, out distance);
 
             Vector2 hitPosition = Vector2.Zero;
 
@@ -93,7 +93,7 @@ namespace RunTheShadow_Episode2.Game
                     }
                     // Returning -1 makes the ray ignore this fixture and carry on.
                     return -1;
-                }, point2, point1);
+                }, rayStart, rayEnd);
 
             if (Laser != null)
             {
@@ -104,7 +104,7 @@ namespace RunTheShadow_Episode2.Game
                 }
                 else
                 {
-                    Laser.EndPoint = ConvertUnits.ToDisplayUnits(point1);
+                    Laser.EndPoint = ConvertUnits.ToDisplayUnits(rayEnd);
                 }
                 Laser.StartPoint = Position;
             }

@@ -371,19 +371,19 @@ namespace RunTheShadow_Episode2.Game
         /// </summary>
         public override bool CanAttackRaycast()
         {
-            Vector2 point1 = ModelUI.Instance.Player.Body.Position;
-            Vector2 point2 = Body.Position;
+            Vector2 playerPosition = ModelUI.Instance.Player.Body.Position;
+            Vector2 guardPosition = Body.Position;
 
             bool canAtack = true;
 
             float distance = float.MaxValue;
-            Vector2.Distance(ref point1, ref point2, out distance);
-            float minimalDistance = ConvertUnits.ToSimUnits(LightSource.Range);
+            Vector2.Distance(ref playerPosition, ref guardPosition, out distance);
+            float sightRange = ConvertUnits.ToSimUnits(LightSource.Range);
             if (State == EnemyState.AttackPlayer)
             {
-                minimalDistance = ConvertUnits.ToSimUnits(800);
+                sightRange = ConvertUnits.ToSimUnits(800);
             }
-            if (distance < minimalDistance)
+            if (distance < sightRange)
             {
                 ModelUI.Instance.World.RayCast((f, p, n, fr) =>
                 {
@@ -396,7 +396,7 @@ namespace RunTheShadow_Episode2.Game
                         return fr;
                     }
                     return -1;
-                }, point1, point2);
+                }, playerPosition, guardPosition);
             }
             else
             {

@@ -68,7 +68,7 @@ namespace RunTheShadow_Episode2.Game.Light
 			lightAngle = angle;
 
 			var startPoint = VectorExtensions.AngleToVector(Rotation - MathHelper.ToRadians(angle / 2), Range, Position);
-			var position = VectorExtensions.AngleToVector(Rotation - MathHelper.ToRadians((int)(startAngle)), Range, Position);
+			var midPoint = VectorExtensions.AngleToVector(Rotation - MathHelper.ToRadians(startAngle), Range, Position);
 			var endPoint = VectorExtensions.AngleToVector(Rotation + MathHelper.ToRadians(angle / 2), Range, Position);
 
 			var polygon = new Polygon
@@ -78,8 +78,8 @@ namespace RunTheShadow_Episode2.Game.Light
 					{
 						new Line { Start = startPoint, End = endPoint, Color = Color.Red },
 						new Line { Start = startPoint, End = Position, Color = Color.Yellow },
-						new Line { Start = position, End = endPoint, Color = Color.Green },
-						new Line { Start = position, End = Position, Color = Color.White }
+						new Line { Start = midPoint, End = endPoint, Color = Color.Green },
+						new Line { Start = midPoint, End = Position, Color = Color.White }
 					}
 			};
 			LightPolygons.Add(polygon);
@@ -94,15 +94,15 @@ namespace RunTheShadow_Episode2.Game.Light
 			foreach (Polygon polygon in LightPolygons)
 			{
 				var startPoint = VectorExtensions.AngleToVector(Rotation + polygon.StartAngle - MathHelper.ToRadians(lightAngle / 2), Range, Position);
-				var position = VectorExtensions.AngleToVector(Rotation + polygon.StartAngle, Range, Position);
+				var midPoint = VectorExtensions.AngleToVector(Rotation + polygon.StartAngle, Range, Position);
 				var endPoint = VectorExtensions.AngleToVector(Rotation + polygon.StartAngle + MathHelper.ToRadians(lightAngle / 2), Range, Position);
 				polygon.Lines[0].Start = startPoint;
 				polygon.Lines[1].Start = startPoint;
-				polygon.Lines[2].Start = position;
+				polygon.Lines[2].Start = midPoint;
 				polygon.Lines[3].Start = endPoint;
 
 
-				polygon.Lines[0].End = position;
+				polygon.Lines[0].End = midPoint;
 				polygon.Lines[2].End = endPoint;
 
 				polygon.Lines[1].End = polygon.Lines[3].End = Position;

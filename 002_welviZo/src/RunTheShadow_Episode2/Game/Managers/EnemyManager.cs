@@ -212,7 +212,7 @@ namespace RunTheShadow_Episode2.Game.Managers
 								// scale; the cone is then zeroed and grown back over 0.75 s.
 								var size = watcherEnemy.LightSource.SetSize(watcherEnemy.LightSource.Size);
 								watcherEnemy.LightSource.Scale = Vector2.Zero;
-								(s as WatcherEnemy).LightSource.Actions.Add(new ScaleToTwo(TimeSpan.FromSeconds(0.75), size));
+								watcherEnemy.LightSource.Actions.Add(new ScaleToTwo(TimeSpan.FromSeconds(0.75), size));
 							}
 
 						});

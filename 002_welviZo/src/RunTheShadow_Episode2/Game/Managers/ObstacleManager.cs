@@ -15,7 +15,7 @@ namespace RunTheShadow_Episode2.Game.Managers
 			get { return Children.Where(s => s is Obstacle).Cast<Obstacle>().ToList(); }
 		}
 
-		public List<LaserGate> Laser
+		public List<LaserGate> LaserGates
 		{
 			get { return Children.Where(s => s is LaserGate).Cast<LaserGate>().ToList(); }
 		}
@@ -31,11 +31,11 @@ namespace RunTheShadow_Episode2.Game.Managers
 			base.Update(gameTime);
 			// Every gate is checked against every obstacle each frame, after the children have
 			// updated.
-			foreach (LaserGate l in Laser)
+			foreach (LaserGate laserGate in LaserGates)
 			{
-				foreach (Obstacle o in Obstacles)
+				foreach (Obstacle obstacle in Obstacles)
 				{
-					l.CheckFitObstacle(o);
+					laserGate.CheckFitObstacle(obstacle);
 				}
 			}
 

@@ -50,14 +50,12 @@ namespace RunTheShadow_Episode2.Game.Managers
 			{
 				// When both FollowPath and Pursuit are present, Pursuit is applied last and
 				// overwrites the velocity.
-				var steer = FollowPath() * Behaviours[BehaviourType.FollowPath] * (float)gameTime.ElapsedGameTime.TotalSeconds;
-				Owner.Velocity = (steer);
+				Owner.Velocity = FollowPath() * Behaviours[BehaviourType.FollowPath] * (float)gameTime.ElapsedGameTime.TotalSeconds;
 			}
 
 			if (Behaviours.ContainsKey(BehaviourType.Pursuit))
 			{
-				var steer = Pursue() * Behaviours[BehaviourType.Pursuit] * (float)gameTime.ElapsedGameTime.TotalSeconds;
-				Owner.Velocity = (steer);
+				Owner.Velocity = Pursue() * Behaviours[BehaviourType.Pursuit] * (float)gameTime.ElapsedGameTime.TotalSeconds;
 			}
 		}
 
@@ -83,10 +81,10 @@ namespace RunTheShadow_Episode2.Game.Managers
 
 		public float LookForTarget()
 		{
-			var len = Target - Owner.Position;
+			var toTarget = Target - Owner.Position;
 			// Subtracting 90 degrees aligns the sprite whose forward is down the Y axis; a target
 			// right of the owner gives -90 degrees.
-			return (float)(Math.Atan2((double)(len.Y), (double)(len.X)) - MathHelper.ToRadians(90));
+			return (float)(Math.Atan2(toTarget.Y, toTarget.X) - MathHelper.ToRadians(90));
 		}
 
 		Vector2 FollowPath()
