@@ -282,8 +282,7 @@ namespace RunTheShadow_Episode2
             {
                 // Once the text is complete the colour changes every frame to one of the four
                 // LogoColors, which gives a flicker.
-                int nextColorRand = RandomHelper.RandomIntNumber(0, 4);
-                logoTextColor = LogoColors[nextColorRand];
+                logoTextColor = LogoColors[RandomHelper.RandomIntNumber(0, 4)];
             }
 
 

@@ -36,7 +36,7 @@ namespace Game.Tests.Leaderboard
         private List<string> Open(LeaderboardDialog dialog)
         {
             Tap((ClickableLayer)Director.CurrentScene, 460, 442, () => dialog.Visible);
-            Assert.True(f.RunUntil(() => !Field<bool>(dialog, "downloadData"), 1200));
+            Assert.True(f.RunUntil(() => !Field<bool>(dialog, "downloading"), 1200));
             return Field<List<string>>(dialog, "lines");
         }
 

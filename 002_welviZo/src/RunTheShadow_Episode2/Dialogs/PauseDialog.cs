@@ -30,7 +30,7 @@ namespace RunTheShadow_Episode2.Dialogs
 		NamedSprite header,pause;
 		SpriteText levelInfo;
 
-		Button mainmenu, moreGames;
+		Button mainmenu, powerUps;
 		Button restart;
 		Button resume;
 		Button sound;
@@ -125,17 +125,17 @@ namespace RunTheShadow_Episode2.Dialogs
 				FontAlign = FontAlign.LeftCenter
 			};
 
-			moreGames = new Button("mainmenu/rectanglebutton","Power Ups","font/arvo14") {
+			powerUps = new Button("mainmenu/rectanglebutton","Power Ups","font/arvo14") {
 				IsEnabled = true,
 				Position = new Vector2(675, 445),
 				BaseScale = new Vector2(0.55f,0.55f)
 			};
-			moreGames.SetCenterOrigin();
-			moreGames.Clicked += scene => {
+			powerUps.SetCenterOrigin();
+			powerUps.Clicked += scene => {
 				Hide();
 				GameWorld.Instance.powerUpDialog.Show();
 			};
-			AddChild(moreGames);
+			AddChild(powerUps);
 			AddChild(soundInfoText);
 		}
 
@@ -168,13 +168,13 @@ namespace RunTheShadow_Episode2.Dialogs
 				child.Actions.Clear();
 			}
 
-			moreGames.Position = Position = new Vector2(675, 445);
+			powerUps.Position = Position = new Vector2(675, 445);
 
 			// HideControls faded the buttons and moved them 100 down, so they are reset to hidden,
 			// transparent and their original y.
 			resume.Visible = sound.Visible = mainmenu.Visible = false;
 
-			this.moreGames.Opacity = this.mainmenu.Opacity = this.sound.Opacity = this.resume.Opacity = 0;
+			this.powerUps.Opacity = this.mainmenu.Opacity = this.sound.Opacity = this.resume.Opacity = 0;
 			this.sound.Y = this.mainmenu.Y = this.resume.Y = this.resume.OrigPosition.Y;
 
 			bottomSlider.Visible = true;
@@ -184,7 +184,7 @@ namespace RunTheShadow_Episode2.Dialogs
 			// The callback that brings in the buttons is queued together with the slider's 0.5 s
 			// move to y 510.
 			var effectTransitionHalfWay = new EffectCallMethod(s => ShowControls());
-			var effectCollection = new EffectCollection(new Effect[] { new MoveTo(TimeSpan.FromSeconds(.5),new Vector2((int)Parent.CenterX, 510)) ,effectTransitionHalfWay });
+			var effectCollection = new EffectCollection(new Effect[] { new MoveTo(TimeSpan.FromSeconds(.5),new Vector2(Parent.CenterX, 510)) ,effectTransitionHalfWay });
 			bottomSlider.ClearActions();
 			bottomSlider.Actions.Add(effectCollection);
 
@@ -231,14 +231,14 @@ namespace RunTheShadow_Episode2.Dialogs
 				GameWorld.Instance.State = GameState.Play;
 				Leave();
 			});
-			var effectCollection = new EffectCollection(new Effect[] { new MoveTo(TimeSpan.FromSeconds(.65f) ,new Vector2((int)Parent.CenterX, 700)),effectTransitionHalfWay });
+			var effectCollection = new EffectCollection(new Effect[] { new MoveTo(TimeSpan.FromSeconds(.65f) ,new Vector2(Parent.CenterX, 700)),effectTransitionHalfWay });
 			bottomSlider.Actions.Add(effectCollection);
 			GameControl.ShowAdd ();
 		}
 		public void ShowControls(){
 			resume.Visible =  true;
 			// Buttons fade in while scaling elastically to 0.75, their base scale. The label
-			// scales to 1, and moreGames fades over 1.2 s instead of 0.6.
+			// scales to 1, and powerUps fades over 1.2 s instead of 0.6.
 			resume.Actions.Add(new Spawn(new Effect[] { new FadeIn(TimeSpan.FromSeconds(.6f)), new EaseElasticOut(new ScaleToTwo(TimeSpan.FromSeconds(0.6f), new Vector2(0.75f)),0.3f) })); 
 
 			mainmenu.Visible =  true;
@@ -250,7 +250,7 @@ namespace RunTheShadow_Episode2.Dialogs
 
 			GetChildByName<SpriteText>("levelinfo").Actions.Add(new Spawn(new Effect[] { new FadeIn(TimeSpan.FromSeconds(.6f)), new EaseElasticOut(new ScaleToTwo(TimeSpan.FromSeconds(0.6f), new Vector2(1f)),0.3f) }));
 
-			moreGames.Actions.Add (new Spawn(new Effect[] { new FadeIn(TimeSpan.FromSeconds(1.2f)), new EaseElasticOut(new ScaleToTwo(TimeSpan.FromSeconds(0.6f), moreGames.BaseScale),0.3f) }));
+			powerUps.Actions.Add (new Spawn(new Effect[] { new FadeIn(TimeSpan.FromSeconds(1.2f)), new EaseElasticOut(new ScaleToTwo(TimeSpan.FromSeconds(0.6f), powerUps.BaseScale),0.3f) }));
 
 		}
 
@@ -262,9 +262,9 @@ namespace RunTheShadow_Episode2.Dialogs
 			sound.Actions.Add(new FadeOut (TimeSpan.FromSeconds(.5)));
 			header.Actions.Add(new FadeOut (TimeSpan.FromSeconds(.5)));
 			pause.Actions.Add(new FadeOut (TimeSpan.FromSeconds(.5)));
-			moreGames.Actions.Add(new FadeOut (TimeSpan.FromSeconds(.5)));
+			powerUps.Actions.Add(new FadeOut (TimeSpan.FromSeconds(.5)));
 
-			moreGames.Actions.Add(new MoveTo(TimeSpan.FromSeconds(.75),moreGames.Position+new Vector2 (0,100)));
+			powerUps.Actions.Add(new MoveTo(TimeSpan.FromSeconds(.75),powerUps.Position+new Vector2 (0,100)));
 			mainmenu.Actions.Add(new MoveTo(TimeSpan.FromSeconds(.75),mainmenu.Position+new Vector2 (0,100)));
 			resume.Actions.Add(new MoveTo(TimeSpan.FromSeconds(.75),resume.Position+new Vector2 (0,100)));
 			sound.Actions.Add(new MoveTo(TimeSpan.FromSeconds(.75),sound.Position+new Vector2 (0,100)));

@@ -62,22 +62,22 @@ namespace RunTheShadow_Episode2.Interface
             scrollLayer.ClipRectnagle = new Rectangle(30, 0, Director.Width - 60, 480);
             this.AddChild(scrollLayer);
 
-            var button = new Button("mainmenu/squarebutton")
+            var backButton = new Button("mainmenu/squarebutton")
             {
                 IsEnabled = true,
                 OrigPosition = new Vector2(740, 420),
                 BaseScale = new Vector2(0.75f)
             };
-            button.SetCenterOrigin();
+            backButton.SetCenterOrigin();
             // Both the back button and the hardware back key lead to Leave.
-            button.Clicked += (s) => { OnBackPressed(); };
-            var check = new NamedSprite("interface/play", true)
+            backButton.Clicked += (s) => { OnBackPressed(); };
+            var playIcon = new NamedSprite("interface/play", true)
             {
                 LocalScale = new Vector2(0.75f)
             };
 
-            button.AddChildAndControlByParent(check);
-            this.AddChild(button);
+            backButton.AddChildAndControlByParent(playIcon);
+            this.AddChild(backButton);
             base.Initialize();
         }
 

@@ -195,9 +195,9 @@ namespace RunTheShadow_Episode2.Interface
         {
             // This value counts unlocked chapters beyond the first. 0 opens only chapter one, 2
             // opens chapters one to three, and 4 or more opens all five.
-            var lasAvaChapter = LevelManager.Instance.AvailbleChapter;
+            var unlockedExtraChapters = LevelManager.Instance.AvailbleChapter;
 
-            // Every chapter is locked first, then the chapters allowed by lasAvaChapter are
+            // Every chapter is locked first, then the chapters allowed by unlockedExtraChapters are
             // reopened. Chapter one is always playable.
             this.chapterOne.State =
             this.chapterTwo.State =
@@ -212,7 +212,7 @@ namespace RunTheShadow_Episode2.Interface
                 LevelManager.Instance.GetStarsForLevels(GameVariables.Chapters[0]),
                 30);
 
-            if (lasAvaChapter > 0)
+            if (unlockedExtraChapters > 0)
             {
                 this.chapterTwo.State = ButtonStatus.Normal;
                 this.chapterTwo.GetChildByName<SpriteText>("ChapterTwo").Text = string.Format(
@@ -221,7 +221,7 @@ namespace RunTheShadow_Episode2.Interface
                     30);
             }
 
-            if (lasAvaChapter > 1)
+            if (unlockedExtraChapters > 1)
             {
                 this.chapterThree.State = ButtonStatus.Normal;
                 this.chapterThree.GetChildByName<SpriteText>("ChapterThree").Text =
@@ -231,7 +231,7 @@ namespace RunTheShadow_Episode2.Interface
                         30);
             }
 
-            if (lasAvaChapter > 2)
+            if (unlockedExtraChapters > 2)
             {
                 this.chapterFour.State = ButtonStatus.Normal;
                 this.chapterFour.GetChildByName<SpriteText>("ChapterFour").Text =
@@ -241,7 +241,7 @@ namespace RunTheShadow_Episode2.Interface
                         30);
             }
 
-            if (lasAvaChapter > 3)
+            if (unlockedExtraChapters > 3)
             {
                 this.chapterFive.State = ButtonStatus.Normal;
                 this.chapterFive.GetChildByName<SpriteText>("ChapterFive").Text =

@@ -53,44 +53,44 @@ namespace RunTheShadow_Episode2.Interface
             banner.SetCenterOrigin();
             AddChild(banner);
 
-            var button = new Button("mainmenu/squarebutton")
+            var retryButton = new Button("mainmenu/squarebutton")
             {
                 IsEnabled = true,
                 Position = new Vector2(336, 380),
                 BaseScale = new Vector2(0.75f)
             };
-            button.SetCenterOrigin();
+            retryButton.SetCenterOrigin();
             // Retry closes the dialog, resets the world state to Initialize, then starts a new
             // game in the same scene.
-            button.Clicked += (s) =>
+            retryButton.Clicked += (s) =>
             {
                 Leave();
                 GameWorld.Instance.State = GameState.Initialize;
                 GameWorld.Instance.StartGame();
             };
-            AddChild(button);
-            var check = new NamedSprite("interface/return", true)
+            AddChild(retryButton);
+            var retryIcon = new NamedSprite("interface/return", true)
             {
                 LocalScale = new Vector2(0.75f)
             };
-            button.AddChildAndControlByParent(check);
+            retryButton.AddChildAndControlByParent(retryIcon);
 
-            var button2 = new Button("mainmenu/squarebutton")
+            var menuButton = new Button("mainmenu/squarebutton")
             {
                 IsEnabled = true,
                 Position = new Vector2(464, 380),
                 BaseScale = new Vector2(0.75f)
             };
-            button2.SetCenterOrigin();
+            menuButton.SetCenterOrigin();
             // Menu resets the world state, switches to the main menu, and then leaves the dialog.
-            button2.Clicked += (s) =>
+            menuButton.Clicked += (s) =>
             {
                 GameWorld.Instance.State = GameState.Initialize;
                 Director.RunTheScene("MainMenu");
                 Leave();
             };
-            button2.AddChildAndControlByParent(new NamedSprite("interface/menu", true) { LocalScale = new Vector2(0.75f) });
-            AddChild(button2);
+            menuButton.AddChildAndControlByParent(new NamedSprite("interface/menu", true) { LocalScale = new Vector2(0.75f) });
+            AddChild(menuButton);
             this.AddChild(new SpriteText("font/arvo26", "GAME OVER") { Position = new Vector2(400f, 240f) });
 
             // The dialog starts hidden. OnBackPressed ignores the back key until it is shown.

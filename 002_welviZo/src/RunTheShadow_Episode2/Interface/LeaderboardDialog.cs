@@ -19,7 +19,7 @@ namespace RunTheShadow_Episode2.Interface
     /// </summary>
     public class LeaderboardDialog : Dialog
     {
-        private bool downloadData;
+        private bool downloading;
         private List<string> lines = new List<string>();
 
         public LeaderboardDialog(string name) : base(name)
@@ -90,10 +90,10 @@ namespace RunTheShadow_Episode2.Interface
         private void FindMe()
         {
             // While this flag is true, Draw shows "Download Data" instead of the rows.
-            downloadData = true;
+            downloading = true;
             gartaZaSettings.Instance.ScoreManager.DownloadScore(s =>
             {
-                downloadData = false;
+                downloading = false;
                 // On an empty or null reply the flag is cleared and the previous lines stay as
                 // they were.
                 if (!string.IsNullOrEmpty(s))
@@ -107,12 +107,12 @@ namespace RunTheShadow_Episode2.Interface
         {
             // The flag is set and the old rows are cleared before the requests go out, so stale
             // rows never flash while the dialog opens.
-            downloadData = true;
+            downloading = true;
             lines.Clear();
             SendPlayerScore(); 
             gartaZaSettings.Instance.ScoreManager.DownloadScore(s =>
             {
-                downloadData = false;
+                downloading = false;
                 if (!string.IsNullOrEmpty(s))
                 {
                    
@@ -157,7 +157,7 @@ namespace RunTheShadow_Episode2.Interface
           
             // Rows are drawn only once a download has finished and returned at least one line;
             // one that ended with none shows "Download Error".
-            if (!downloadData && lines!=null && lines.Count > 0)
+            if (!downloading && lines!=null && lines.Count > 0)
             {
                
 
@@ -166,22 +166,22 @@ namespace RunTheShadow_Episode2.Interface
                     // Each row is "rank|name|score" with an optional fourth field holding the
                     // owner's anonymous ID; for example "3|Ann|1200|id" draws three columns, in
                     // orange when the ID matches this device.
-                    var splited = lines[i].Split('|');
-                    var clr = Color.White;
+                    var fields = lines[i].Split('|');
+                    var rowColor = Color.White;
                     // A line with fewer than three fields draws "Download Error" at the centre;
                     // every such line draws it at the same spot.
-                    if (splited.Length >= 3)
+                    if (fields.Length >= 3)
                     {
-                        if (splited.Length > 3 && splited[3]== welviZo.GlobalSettings.GetWindowsLiveAnonymousID())
+                        if (fields.Length > 3 && fields[3]== welviZo.GlobalSettings.GetWindowsLiveAnonymousID())
                         {
-                            clr = Color.Orange;
+                            rowColor = Color.Orange;
                         }
-                        Director.SpriteBatch.DrawStringAligment(AssetsManager.Fonts["font/arvo14"], splited[0],
-                            new Vector2(140f, 170 + 22*i), clr, FontAlign.LeftCenter);
-                        Director.SpriteBatch.DrawStringAligment(AssetsManager.Fonts["font/arvo14"], splited[1],
-                            new Vector2(260f, 170 + 22 * i), clr, FontAlign.LeftCenter,null, 260);
-                        Director.SpriteBatch.DrawStringAligment(AssetsManager.Fonts["font/arvo14"], splited[2],
-                            new Vector2(575f, 170 + 22 * i), clr, FontAlign.LeftCenter);
+                        Director.SpriteBatch.DrawStringAligment(AssetsManager.Fonts["font/arvo14"], fields[0],
+                            new Vector2(140f, 170 + 22*i), rowColor, FontAlign.LeftCenter);
+                        Director.SpriteBatch.DrawStringAligment(AssetsManager.Fonts["font/arvo14"], fields[1],
+                            new Vector2(260f, 170 + 22 * i), rowColor, FontAlign.LeftCenter,null, 260);
+                        Director.SpriteBatch.DrawStringAligment(AssetsManager.Fonts["font/arvo14"], fields[2],
+                            new Vector2(575f, 170 + 22 * i), rowColor, FontAlign.LeftCenter);
                     }
                     else
                     {
@@ -193,7 +193,7 @@ namespace RunTheShadow_Episode2.Interface
             }
             else
             {
-                Director.SpriteBatch.DrawStringAligment(AssetsManager.Fonts["font/arvo18"], downloadData ? "Download Data" : "Download Error",
+                Director.SpriteBatch.DrawStringAligment(AssetsManager.Fonts["font/arvo18"], downloading ? "Download Data" : "Download Error",
                     new Vector2(400f, 240), Color.Orange, FontAlign.Center);
             }
          
@@ -234,7 +234,7 @@ namespace RunTheShadow_Episode2.Interface
 
         void SendPlayerScore()
         {
-            downloadData = true;
+            downloading = true;
             lines.Clear();
             var playerPoints = new GameScore
             {
@@ -243,7 +243,7 @@ namespace RunTheShadow_Episode2.Interface
                 Date = DateTime.Now,
                 Score = LevelManager.Instance.PlayerData.Sum(s => s.Value.HighScore)
             };
-            downloadData = true;
+            downloading = true;
 
             gartaZaSettings.Instance.ScoreManager.SendScore(s =>
             {

@@ -24,7 +24,7 @@ namespace RunTheShadow_Episode2.Interface
         {
      
 
-            ParseLevelMap(1, new Vector2(135, 220));
+            CreateLevelButtons(1, new Vector2(135, 220));
 
             base.Initialize();
         }
@@ -93,23 +93,23 @@ namespace RunTheShadow_Episode2.Interface
         }
 
         /// <summary>
-        /// Builds 10 buttons numbered from index, 135 px apart horizontally and 160 px vertically;
+        /// Builds 10 buttons numbered from levelNumber, 135 px apart horizontally and 160 px vertically;
         /// with offset (135,220) the last one lands at (675,380).
         /// </summary>
-        public void ParseLevelMap(int index, Vector2 offset)
+        public void CreateLevelButtons(int levelNumber, Vector2 offset)
         {
             for (var i = 0; i < 2; i++)
             {
                 for (var j = 0; j < 5; j++)
                 {
                    
-                    var levelButton = new Button("levelmenu/levelclean", index.ToString(), "font/arvo26")
+                    var levelButton = new Button("levelmenu/levelclean", levelNumber.ToString(), "font/arvo26")
                     {
                         IsEnabled = true,
                         Position = new Vector2(j*135 + offset.X, i*160 + offset.Y),
                         BaseScale = new Vector2(0.9f),
                         Color = Color.White,
-                        Tag = index
+                        Tag = levelNumber
                     };
                     levelButton.Text.Offset = new Vector2(-12, 00);
                     levelButton.SetCenterOrigin();
@@ -119,7 +119,7 @@ namespace RunTheShadow_Episode2.Interface
 
                     AddChild(levelButton);
 
-                    index++;
+                    levelNumber++;
                 }
             }
         }

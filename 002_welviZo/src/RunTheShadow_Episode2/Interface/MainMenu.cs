@@ -214,8 +214,8 @@ namespace RunTheShadow_Episode2.Interface
                 {
                     ReviewHelper.FacebookFallow();
                 };
-            var spritef = new NamedSprite("interface/facebook");
-            facebook.AddChildAndControlByParent(spritef);
+            var facebookIcon = new NamedSprite("interface/facebook");
+            facebook.AddChildAndControlByParent(facebookIcon);
             AddChild(facebook);
            
             twitter = new Button("mainmenu/squarebutton")
@@ -231,8 +231,8 @@ namespace RunTheShadow_Episode2.Interface
                 {
                     ReviewHelper.TwitterFallow();
                 };
-            var spritet = new NamedSprite("interface/twitter");
-            twitter.AddChildAndControlByParent(spritet);
+            var twitterIcon = new NamedSprite("interface/twitter");
+            twitter.AddChildAndControlByParent(twitterIcon);
             AddChild(twitter);
 
             BuyGameDialog = new BuyGameDialog("BuyGame");

@@ -122,9 +122,8 @@ public class StoreItem : GraphicNode
             node.Color = new Color(24, 24, 24);
         }
 
-        var sprite = this.Background;
         this.Color = new Color(24, 24, 24);
-        sprite.Color = this.Color;
+        this.Background.Color = this.Color;
 
         this.UseIt.State = ButtonStatus.NonClickableGray;
     }

@@ -153,14 +153,14 @@ namespace RunTheShadow_Episode2.Interface
 
 			AddChilds (indicator1, indicator2, indicator3);
 
-			var replayButton = new Button ("mainmenu/squarebutton") {
+			var nextLevelButton = new Button ("mainmenu/squarebutton") {
 				IsEnabled=true,
 				Position = new Vector2(740,420),
 				BaseScale=new Vector2(0.75f)
 
 			};
-			replayButton.SetCenterOrigin();
-			replayButton.Clicked += delegate(object s) {
+			nextLevelButton.SetCenterOrigin();
+			nextLevelButton.Clicked += delegate(object s) {
 				// Below level 50 both branches only advance, so any level under 50 moves on. From
 				// 50 up it returns to the main menu.
 				if (gartaZaSettings.Instance.CurrentLevel < 50) {
@@ -179,9 +179,9 @@ namespace RunTheShadow_Episode2.Interface
 				Leave();
 			};
 
-			AddChild (replayButton);
+			AddChild (nextLevelButton);
 
-			replayButton.AddChildAndControlByParent (new NamedSprite ("interface/play", true){ LocalScale=new Vector2(0.75f)},false);
+			nextLevelButton.AddChildAndControlByParent (new NamedSprite ("interface/play", true){ LocalScale=new Vector2(0.75f)},false);
 
 			var restartButton = new Button ("mainmenu/squarebutton") {
 				IsEnabled=true,
@@ -299,9 +299,9 @@ namespace RunTheShadow_Episode2.Interface
 
 			// Indicators sit along the bar at each threshold's share of the three-star score. E.g.
 			// thresholds 2000/4000/8000 on a 400 px bar give offsets 100, 200 and 400, less 10.
-			indicator1.X = progress.X - 10 + (origRectangle.Width) * ((float)oneBonus/(float)threeBonus);
-			indicator2.X = progress.X - 10 + (origRectangle.Width) * ((float)twoBonus/(float)threeBonus);
-			indicator3.X = progress.X - 10 + (origRectangle.Width) * ((float)threeBonus/(float)threeBonus);
+			indicator1.X = progress.X - 10 + (origRectangle.Width) * ((float)oneBonus/threeBonus);
+			indicator2.X = progress.X - 10 + (origRectangle.Width) * ((float)twoBonus/threeBonus);
+			indicator3.X = progress.X - 10 + (origRectangle.Width) * ((float)threeBonus/threeBonus);
 
 			indicator1.Scale = indicator2.Scale = indicator3.Scale = Vector2.One;
 
@@ -377,7 +377,7 @@ namespace RunTheShadow_Episode2.Interface
 					progress.TextureBound = boundRectangle;
 					progress.Color = new Color(41, 171, 226);
 
-					int calculatedTotalSoul=(int)(currentProgress * TotalPoint/100);
+					int calculatedTotalSoul=(int)(currentProgress * TotalPoint/SOUL_POINT_MULTIPLIER);
 					// spCount rises by one each time the hundreds of the running total change, not
 					// by the point difference.
 					if (calculatedTotalSoul != extraSPCounter)
@@ -395,7 +395,7 @@ namespace RunTheShadow_Episode2.Interface
 					finalScore.Text = (wholepoint).ToString ();
 					// The fill is scaled so the three-star score fills the full bar. Totals above
 					// it make the bar wider than the texture.
-					boundRectangle.Width = (int)(origRectangle.Width*( (float)wholepoint/(float)threeBonus));
+					boundRectangle.Width = (int)(origRectangle.Width*( (float)wholepoint/threeBonus));
 					progress.TextureBound = boundRectangle;
 				}
 

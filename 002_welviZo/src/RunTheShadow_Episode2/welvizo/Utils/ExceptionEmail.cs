@@ -5,7 +5,7 @@ namespace RunTheShadow_Episode2.welvizo.Utils
 {
     /// <summary>
     /// Keeps an exception that ended the game in a local file and reports it on the next start.
-    /// With no mail server here, the report is written to the error output.
+    /// The report is written to the error output.
     /// </summary>
     public static class ExceptionEmail
     {

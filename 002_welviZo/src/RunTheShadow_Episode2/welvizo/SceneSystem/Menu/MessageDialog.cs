@@ -83,8 +83,8 @@ namespace RunTheShadow_Episode2.welvizo.SceneSystem.Menu
         /// </summary>
         /// <param name="background">Background.</param>
         /// <param name="title">Title.</param>
-        /// <param name="Message">Message.</param>
-        public static void ShowDialog(string background, string title, string Message)
+        /// <param name="message">Message.</param>
+        public static void ShowDialog(string background, string title, string message)
         {
             // Every show removes all children that were added to the dialog earlier.
             instance.Children.Clear();
@@ -93,7 +93,7 @@ namespace RunTheShadow_Episode2.welvizo.SceneSystem.Menu
             instance.Title = title;
             // Wrapped to 480 pixels with the same 18pt font Draw uses. Each line is joined with
             // CRLF, which leaves a trailing line break after the last line.
-            var messages = GraphicHelper.WrapText(AssetsManager.Fonts["font/arvo18"], Message, 480);
+            var messages = GraphicHelper.WrapText(AssetsManager.Fonts["font/arvo18"], message, 480);
             instance.Message = string.Empty;
             foreach (var s in messages)
             {
@@ -124,7 +124,7 @@ namespace RunTheShadow_Episode2.welvizo.SceneSystem.Menu
             if (Visible)
             {
                 // Background, title and message each multiply their colour by Opacity, so all
-                // three follow the FadeOut action. Text starts 180 pixels left of centre, with the
+                // three follow the fade. Text starts 180 pixels left of centre, with the
                 // title 60 above centre and the message 20 above.
                 Director.SpriteBatch.DrawCentered(AssetsManager.Textures[this.Background], Position, Color.White * Opacity);
                 Director.SpriteBatch.DrawString(AssetsManager.Fonts["font/arvo26"], Title, Position + new Vector2(-180f, -60), Color.White * Opacity);
