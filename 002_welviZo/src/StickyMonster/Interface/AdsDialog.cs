@@ -37,18 +37,18 @@ namespace StickyMonster.Interface
         {
             AssetsManager.AddTexture("ads/adbackground");
 
-            Sprite bcg = new Sprite("ads/adbackground");
-            bcg.Position = Director.VirtualCenter;
-            bcg.SetCenterOrigin();
-            AddChild(bcg);
+            Sprite background = new Sprite("ads/adbackground");
+            background.Position = Director.VirtualCenter;
+            background.SetCenterOrigin();
+            AddChild(background);
 
 
-            Button back = new Button("interface/back");
-            back.Position = new Vector2(70,50);
-            back.Scale = new Vector2(.75f);
-            back.SetCenterOrigin();
-            back.Clicked += sender => OnBackPressed();
-            AddChild(back);
+            Button backButton = new Button("interface/back");
+            backButton.Position = new Vector2(70,50);
+            backButton.Scale = new Vector2(.75f);
+            backButton.SetCenterOrigin();
+            backButton.Clicked += sender => OnBackPressed();
+            AddChild(backButton);
             base.Initialize();
         }
 

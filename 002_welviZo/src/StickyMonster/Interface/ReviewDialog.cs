@@ -11,8 +11,8 @@ namespace StickyMonster.Interface
     internal class ReviewDialog : welviZo.SceneSystem.Menu.Dialog
     {
         private Sprite background;
-        private Button no;
-        private Button review;
+        private Button notNowButton;
+        private Button reviewButton;
 
         public ReviewDialog(string name) : base(name)
         {
@@ -35,26 +35,26 @@ namespace StickyMonster.Interface
             background.SetCenterOrigin();
             AddChild(background);
 
-            review = new Button("mainmenu/review");
-            review.IsEnabled = true;
+            reviewButton = new Button("mainmenu/review");
+            reviewButton.IsEnabled = true;
 
-            review.Position = new Vector2(600, 350);
-            review.BaseScale = new Vector2(0.65f);
-            review.SetCenterOrigin();
-
-
-            review.Clicked += s => { RunTheShadow_Episode2.Interface.ReviewHelper.RateGame(); };
-            AddChild(review);
-
-            no = new Button("mainmenu/rectanglebutton", "Not Now", "font/arvo14");
-            no.IsEnabled = true;
-            no.Position = new Vector2(200, 360);
-            no.BaseScale = new Vector2(0.5f);
-            no.SetCenterOrigin();
+            reviewButton.Position = new Vector2(600, 350);
+            reviewButton.BaseScale = new Vector2(0.65f);
+            reviewButton.SetCenterOrigin();
 
 
-            no.Clicked += s => { Leave(); };
-            AddChild(no);
+            reviewButton.Clicked += s => { RunTheShadow_Episode2.Interface.ReviewHelper.RateGame(); };
+            AddChild(reviewButton);
+
+            notNowButton = new Button("mainmenu/rectanglebutton", "Not Now", "font/arvo14");
+            notNowButton.IsEnabled = true;
+            notNowButton.Position = new Vector2(200, 360);
+            notNowButton.BaseScale = new Vector2(0.5f);
+            notNowButton.SetCenterOrigin();
+
+
+            notNowButton.Clicked += s => { Leave(); };
+            AddChild(notNowButton);
 
 
             base.Initialize();
