@@ -53,7 +53,7 @@ namespace RunTheShadow_Episode2.Game
                     {
                         if (!Actions.Any(s => s is FadeOut))
                         {
-                            // normalisaso
+                            // Normalised direction to the player.
                             Vector2 normal = Vector2.Normalize(ModelUI.Instance.Player.Position - Position);
 
                             // It moves toward the player at 500 px per second, independent of the

@@ -97,7 +97,6 @@ namespace RunTheShadow_Episode2.Game
         {
             if (!Switched)
             {
-                IEnumerable<NamedSprite> visibleNodes = Children.Cast<NamedSprite>();
                 int i = 1;
                 // Switched is always false inside this branch, so the bound is always Nodes.Count
                 // and each pair of adjacent nodes is checked.
@@ -242,7 +241,6 @@ namespace RunTheShadow_Episode2.Game
                     Position = nodePosition
                 };
                 nodeSprite.SetAnchorPoint(AnchorPoint.Center);
-                Point point = nodePosition.ToPoint();
                 // Nodes with no orientation are visible from the start and need no block.
                 if (laserData.SquareNodes[i].Orientation != SquareOrientation.None)
                 {

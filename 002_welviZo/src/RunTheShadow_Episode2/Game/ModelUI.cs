@@ -154,8 +154,8 @@ namespace RunTheShadow_Episode2.Game
                 Color color = LineColor * .5f;
                 if (i > gartaZaSettings.Instance.PathLength - 10)
                 {
-                    float procent = i / gartaZaSettings.Instance.PathLength;
-                    color = Color.Lerp(Color.White * .5f, Color.Salmon, procent);
+                    float fraction = i / gartaZaSettings.Instance.PathLength;
+                    color = Color.Lerp(Color.White * .5f, Color.Salmon, fraction);
                 }
                 welvizo.Primitives.DrawLine(Director.SpriteBatch, Player.SplinePath.ControlPoint[i], Player.SplinePath.ControlPoint[i - 1], color, 1f);
             }

@@ -40,11 +40,11 @@ namespace RunTheShadow_Episode2.Interface
             {
                 gartaZaSettings.Instance.CheckReview = true;
             }
-            const string fallow = "amzn://apps/android?p=";
+            const string storeLinkPrefix = "amzn://apps/android?p=";
             var name = Application.Context.PackageName;
             // Builds a store deep link from this app's package name, so it keeps pointing at the
             // right listing if the package is renamed.
-            var amazonUrl = Uri.Parse(fallow + name);
+            var amazonUrl = Uri.Parse(storeLinkPrefix + name);
 
             var intentAmazon = new Intent(Intent.ActionView, amazonUrl);
             // NewTask lets the store open as its own task, outside the game's activity stack.
