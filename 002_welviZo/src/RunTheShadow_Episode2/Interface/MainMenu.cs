@@ -51,11 +51,11 @@ namespace RunTheShadow_Episode2.Interface
         public override void Initialize()
         {
             var node = new GraphicNode("ship1");
-            var g2 = new GraphicNode("bullet");
+            var bullet = new GraphicNode("bullet");
 
 
             node.BoundRectangle = new Rectangle(50, 50, 100, 40);
-            g2.BoundRectangle = new Rectangle(50, 50, 100, 40);
+            bullet.BoundRectangle = new Rectangle(50, 50, 100, 40);
             NewGame = new Button("mainmenu/newgame")
             {
                 IsEnabled = true,
